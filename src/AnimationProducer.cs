@@ -1,0 +1,6 @@
+public interface AnimationProducer {
+    /// <summary>
+    /// A producer keeps a single listener.
+    /// </summary>
+    void setAnimListener(AnimationListener l);
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ChapulinEstrella : MonoBehaviour {
+
+    /// <summary>
+    /// Any trigger entering removes this object.
+    /// </summary>
+    void OnTriggerEnter() {
+        Destroy(gameObject);
+    }
+}

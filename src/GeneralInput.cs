@@ -1,0 +1,45 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class GeneralInput : MonoBehaviour {
+
+	public LayerMask mask = 0;
+	private Camera cam;
+	private Dictionary<int, GameObject> dict = new Dictionary<int, GameObject>();
+
+	/// <summary>
+	/// Sends SendMessage events to the object the finger was over on the previous call, then
+	/// records the object now under it.
+	/// </summary>
+	void processTouch(Touch2 t){
+		if(cam == null)return;
+
+		// The indexer throws when this finger id has no entry yet.
+		var oldgo = dict[t.fingerId];  
+
+		if(t.phase == TouchPhase.Canceled){    
+			if(oldgo != null)oldgo.SendMessage("inputCancel", SendMessageOptions.DontRequireReceiver);
+			return;   
+		}	
+
+		var ray = cam.ScreenPointToRay(t.position);    
+		RaycastHit hit = new RaycastHit();
+		// A miss leaves the stored object unchanged, so the last hit object keeps receiving
+		// events.
+		if(Physics.Raycast(ray, out hit, Mathf.Infinity, mask)){
+			var go = hit.transform.gameObject;
+		
+			if(t.phase == TouchPhase.Began){
+				oldgo.SendMessage("inputBegan", SendMessageOptions.DontRequireReceiver);
+			}else if(t.phase == TouchPhase.Moved){
+				oldgo.SendMessage("inputMoved", SendMessageOptions.DontRequireReceiver);
+			}else if(t.phase == TouchPhase.Stationary){
+				oldgo.SendMessage("inputStationary", SendMessageOptions.DontRequireReceiver);
+			}else if(t.phase == TouchPhase.Ended){
+				oldgo.SendMessage("inputEnded", SendMessageOptions.DontRequireReceiver);
+			}
+	
+			dict[t.fingerId] = go;
+	}
+	}   
+}

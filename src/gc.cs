@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// This has no members.
+/// </summary>
+internal class gc {
+}
