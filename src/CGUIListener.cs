@@ -1,4 +1,3 @@
-using Parabox.CSG;
 using UnityEngine;
 
 public class CGUIListener : MonoBehaviour{

@@ -429,7 +429,7 @@ public class GomeraConfigBuilderLinear : CGameController
     }
     IEnumerator playWave(string wave, string desc)
     {
-        yield return StartCoroutine(muestraMensaje(desc, 2));
+        yield return StartCoroutine(muestraMensaje(desc, 2, true));
 
         
         

@@ -37,9 +37,9 @@ public class SplashController : CGameController
         // Real-time wait so it works even if timeScale is paused.
         yield return StartCoroutine(CLib.waitReal(.1f));
 
-        GFactory.showIntro(true);
-        GFactory.title_top(true);
-        SpriteBuilder sb = GFactory.title_bottom(true, true, true, Language.lang.getTextString("toca_empezar"));
+        GFactory.showIntro(true, true);
+        GFactory.title_top(true, true, true, string.Empty);
+        SpriteBuilder sb = GFactory.title_bottom(true, true, true, Language.lang.getTextString("toca_empezar"), null);
         SpriteText text = sb.GetComponentInChildren<SpriteText>();
         CLib.GetAddComponent<SpriteGlow>(text.gameObject);
 
@@ -55,7 +55,7 @@ public class SplashController : CGameController
             Application.Quit();
         }
 
-        GFactory.showIntro(false);
+        GFactory.showIntro(false, true);
         GFactory.title_top(true, true, true, Language.lang.getTextString("menu_principal"));
         GFactory.title_bottom(true, true);
         setActiveMenu(GFactory.menu_jugar1);

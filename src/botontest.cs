@@ -11,11 +11,11 @@ public class Botontest : MonoBehaviour
 		Debug.Log(tex == tex2);
 
 		for(int i=0; i<1000; i++){
-			var a = BotonGenerico.build(CLib.loadGO<BotonGenerico>("sprites/gui/azul"), "azul", GFactory.font1, 5, "hola");
+			var a = BotonGenerico.build(CLib.loadGO<BotonGenerico>("sprites/gui/azul", false), "azul", GFactory.font1, 5, "hola");
 			// Destroy is deferred to frame end, so all 1000 coexist until then.
 			Destroy(a.gameObject);
 		}
 
-		BotonGenerico.build(CLib.loadGO<BotonGenerico>("sprites/gui/azul"), "azul", GFactory.font1, 5, "hola");
+		BotonGenerico.build(CLib.loadGO<BotonGenerico>("sprites/gui/azul", false), "azul", GFactory.font1, 5, "hola");
 	}
 }
