@@ -10,6 +10,8 @@ public static class Player {
 	public static string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
 
 	public static void Boot(string dataDir = null) {
+		// The scenes name the game's classes: its assembly is loaded before they are read.
+		AppDomain.CurrentDomain.Load(typeof(CLib).Assembly.GetName());
 		Host.Reset(dataDir);
 		Host.sceneLoader = load;
 	}

@@ -89,10 +89,11 @@ public class MicLib : MonoBehaviour {
 	static public void saveAudioClip(AudioClip clip, string pname) {
 		float[] data = new float[clip.samples];
 		clip.GetData(data, 0);
+		System.IO.File.WriteAllBytes(Application.persistentDataPath + pname, ToByteArray(data));
 	}
 	
 	static public AudioClip loadAudioClip(string pname) {
-		byte[] loadb = null;
+		byte[] loadb = System.IO.File.ReadAllBytes(Application.persistentDataPath + pname);
 		
 		int samples = loadb.Length / 4;
 		
