@@ -73,6 +73,10 @@ public static class Player {
 	static void show(Transform t, string indent) {
 		if (!t.gameObject.activeInHierarchy) return;
 		string s = indent + t.name;
+		SpriteText text = t.GetComponent<SpriteText>();
+		if (text != null) s += " \"" + text.text + "\"";
+		BotonGenerico b = t.GetComponent<BotonGenerico>();
+		if (b != null) s += " [" + (string.IsNullOrEmpty(b.action) ? t.name : b.action) + "]";
 		Console.WriteLine(s);
 		foreach (Transform c in t) show(c, indent + "  ");
 	}

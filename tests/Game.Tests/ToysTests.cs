@@ -26,7 +26,7 @@ public class ToysTests {
 		Assert.NotNull(Host.Find("letra_o"));
 	}
 
-	[Fact(Skip = "MicLib waits for CameraManager (SpriteCam, the sprite issue)")]
+	[Fact]
 	public void RecordingSavedAndPlayedBackFromTheFile() {
 		string data = Play.Boot().data;
 		Host.LoadScene("grabadora");
