@@ -197,6 +197,7 @@ public class HiddenGameController : CGameController {
 			total_encontrados++;
 			addScore(10);
 			if(encontrados >= picks_for_next) {
+				niveles_pasados++;
 				// Level 29 is still current here, so reaching 30 triggers the achievement.
 				if(current_level == 29) {
 					ChavoGameData.reportAchievement(1394062L);

@@ -94,8 +94,8 @@ public class NinjaCharController : InputReceiver {
 	private void handleBallHit(GameObject ball){
 		NinjaBallController nball = ball.GetComponent<NinjaBallController>();
 		// A ball counts only while the sprite state reports "pegando" true, so touching a ball
-		// without swinging does nothing here.
-		if (nball && sprite.getVariable("pegando") == "true") {
+		// without swinging does nothing here; a ball already returned is not counted again.
+		if (nball && !nball.ballHitted() && sprite.getVariable("pegando") == "true") {
 			float ay = (transform.parent.rotation.eulerAngles).y;
 			// Returned ball goes along the parent's facing at speed 10.
 			nball.ballHitted(CLib.fromAngleY(ay)*10);

@@ -368,7 +368,16 @@ public static class Physics {
 				events.Add((i, j, trigger, known && was == trigger));
 			}
 		}
+		List<(Collider, Collider)> gone = new List<(Collider, Collider)>();
+		foreach (KeyValuePair<(Collider, Collider), bool> p in pairs)
+			if (p.Value && !now.ContainsKey(p.Key) && !now.ContainsKey((p.Key.Item2, p.Key.Item1))) gone.Add(p.Key);
 		pairs = now;
+		// Trigger pairs that stopped overlapping: OnTriggerExit to both, when both are still there.
+		foreach ((Collider a, Collider b) in gone) {
+			if (a == null || b == null) continue;
+			Send(a, a.attachedRigidbody, "OnTriggerExit", b);
+			Send(b, b.attachedRigidbody, "OnTriggerExit", a);
+		}
 		foreach ((int i, int j, bool trigger, bool stay) in events) {
 			Collider a = cols[i], b = cols[j];
 			if (a == null || b == null) continue;

@@ -116,6 +116,7 @@ namespace UnityEngine {
 				foreach (JsonElement e in v.EnumerateArray()) l.Add(convert(e, t.GetGenericArguments()[0], root));
 				return l;
 			}
+			if (t == typeof(Mesh) && v.ValueKind == JsonValueKind.Array) return new Mesh { vertices = (Vector3[])convert(v, typeof(Vector3[]), root) }; // a mesh as its vertex list
 			if (typeof(Object).IsAssignableFrom(t)) {
 				string s = v.GetString();
 				Object o;
@@ -132,6 +133,11 @@ namespace UnityEngine {
 				}
 				GameObject go = o as GameObject;
 				if (go != null && t != typeof(GameObject) && t != typeof(Object)) return go.GetComponent(t);
+				return o;
+			}
+			if (v.ValueKind == JsonValueKind.Object && t.IsClass) { // a [Serializable] class: its fields by name, references included
+				object o = Activator.CreateInstance(t);
+				foreach (JsonProperty p in v.EnumerateObject()) t.GetField(p.Name).SetValue(o, convert(p.Value, t.GetField(p.Name).FieldType, root));
 				return o;
 			}
 			return JsonSerializer.Deserialize(v.GetRawText(), t, new JsonSerializerOptions { IncludeFields = true });

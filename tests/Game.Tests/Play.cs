@@ -12,4 +12,9 @@ public class Play {
 		Player.Boot(p.data);
 		return p;
 	}
+
+	// The player started again on the same saved data.
+	public void Restart() {
+		Player.Boot(data);
+	}
 }
