@@ -38,7 +38,7 @@ public class CircoPlayerController : MonoBehaviour {
 		Vector3 destino = cam.ViewportToWorldPoint(new Vector3(viewport.x, viewport.y, transform.position.z - cam.transform.position.z));
 		// The horizontal speed that lands at the touched x after a jump's flight, at most velocidad.
 		float vx = Mathf.Clamp((destino.x - transform.position.x) * -Physics.gravity.y / (2 * salto), -velocidad, velocidad);
-		if (vx != 0) look_direction = vx > 0 ? 1 : -1;
+		if (Mathf.Abs(vx) > 0.5f) look_direction = vx > 0 ? 1 : -1;
 		if (isGrabbed || en_suelo || salto_extra) {
 			if (!isGrabbed && !en_suelo) salto_extra = false;
 			suelta();

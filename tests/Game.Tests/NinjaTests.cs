@@ -59,7 +59,7 @@ public class NinjaTests {
 		float along = Vector3.Dot(c, dir), a = flat(ball.transform.position - f).magnitude + 3;
 		float k = Mathf.Max(3, (c.sqrMagnitude - a * a) / (2 * (along - a)));
 		Vector3 p = f + dir * k;
-		if (along <= a || p.x < -8.4f || p.x > -0.3f || p.z < -4.9f || p.z > 0.2f) return false;
+		if (along <= a || k > 5 || p.x < -8.4f || p.x > -0.3f || p.z < -4.9f || p.z > 0.2f) return false;
 		walkTo(p + Vector3.up);
 		walkTo(chavo.position + (f - p).normalized * 0.3f);
 		int lives = game.lives;
