@@ -74,7 +74,7 @@ public static class Player {
 		if (!t.gameObject.activeInHierarchy) return;
 		string s = indent + t.name;
 		SpriteText text = t.GetComponent<SpriteText>();
-		if (text != null) s += " \"" + text.text + "\"";
+		if (text != null) s += " \"" + Language.lang.buildTextString(text.text) + "\"";
 		BotonGenerico b = t.GetComponent<BotonGenerico>();
 		if (b != null) s += " [" + (string.IsNullOrEmpty(b.action) ? t.name : b.action) + "]";
 		Console.WriteLine(s);

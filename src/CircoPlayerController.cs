@@ -7,15 +7,14 @@ using UnityEngine;
 /// bomb's knock (which frees its rotation), costs a life.
 /// </summary>
 public class CircoPlayerController : MonoBehaviour {
-	public float velocidad = 8f;
-	public float salto = 10f;
-	public float rebote = 14f;
-	public float limite = -10f;
-	public float radio_iman = 8f;
-
 	public bool isGrabbed;
 	public int look_direction = 1;
 
+	private float velocidad = 8f;
+	private float salto = 10f;
+	private float rebote = 14f;
+	private float limite = -10f;
+	private float radio_iman = 8f;
 	private CircoGameController control;
 	private Vector3 inicio;
 	private bool en_juego;

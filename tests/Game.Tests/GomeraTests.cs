@@ -22,12 +22,12 @@ public class GomeraTests {
 		Host.Step(3);
 	}
 
-	// Pulls the band down by dy pixels over the frames given and lets go; the last ball fired.
-	static GameObject fire(int dy, int frames = 6) {
+	// Waits for the slingshot to settle, pulls the band down by dy pixels and lets go; the ball fired.
+	static GameObject fire(int dy) {
 		Host.Run(1);
 		Vector2 p = Host.ScreenPoint(Host.Find("gomera"));
-		Host.Touch(p, p - new Vector2(0, dy), frames);
-		Host.Step(frames + 2);
+		Host.Touch(p, p - new Vector2(0, dy), 6);
+		Host.Step(8);
 		return Host.Objects().Last(g => g.name == "bola");
 	}
 
