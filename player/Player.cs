@@ -39,7 +39,7 @@ public static class Player {
 	public static bool Command(string line) {
 		string[] a = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (a.Length == 0) return true;
-		GameObject target = a.Length > 1 ? Host.Find(a[1]) : null;
+		GameObject target = a.Length > 1 ? Find(a[1]) : null;
 		switch (a[0]) {
 		case "quit":
 			return false;
@@ -68,6 +68,13 @@ public static class Player {
 		}
 		Host.Run(0.5f);
 		return true;
+	}
+
+	// A button by its action (what a player reads on it), else any active object by name.
+	public static GameObject Find(string name) {
+		foreach (BotonGenerico b in UnityEngine.Object.FindObjectsOfType(typeof(BotonGenerico)))
+			if (b.action == name) return b.gameObject;
+		return Host.Find(name);
 	}
 
 	static void show(Transform t, string indent) {

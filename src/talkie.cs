@@ -168,7 +168,6 @@ public class Talkie : MonoBehaviour {
 		bvioleta.font=GFactory.font1;
 		bvioleta.setText(options[4]);
 		bvioleta.action=options[4];
-		svioleta.name=options[4];
 
 		BotonGenerico bceleste=sceleste.GetComponent<BotonGenerico>();
 		sceleste.setRGBColor(new Color((255f/255f),(69f/255f),(229f/255f)),true);
@@ -176,7 +175,6 @@ public class Talkie : MonoBehaviour {
 		bceleste.font=GFactory.font1;
 		bceleste.setText(options[5]);
 		bceleste.action=options[5];
-		sceleste.name=options[5];
 
 		svioleta.fixedFade(0,1f,.2f);
 		sceleste.fixedFade(0,1f,.2f);

@@ -20,10 +20,10 @@ public class HubTests {
 		Assert.NotNull(Host.Find("charchavo"));
 
 		// A tap shows the whole page, the next one turns it, up to Quico's question.
-		for (int i = 0; i < 20 && Host.Find("Si") == null; i++) tapPage();
+		for (int i = 0; i < 20 && Player.Find("Si") == null; i++) tapPage();
 		Assert.NotNull(Host.Find("charquico"));
 		Assert.Equal("Quieres que te explique como jugar?", said());
-		Host.Tap(Host.ScreenPoint(Host.Find("Si")));
+		Host.Tap(Host.ScreenPoint(Player.Find("Si")));
 		Host.Run(2f);
 		Assert.Equal("0", Talkie.getValue("explicar"));
 		Assert.StartsWith("Camina hasta una puerta", said());
