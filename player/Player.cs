@@ -53,7 +53,7 @@ public static class Player {
 			Host.Tilt(new Vector3(num(a[1]), num(a[2]), num(a[3])));
 			break;
 		case "key":
-			Host.Key((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true));
+			Host.Key((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true), 3);
 			break;
 		case "tap":
 		case "drag":
