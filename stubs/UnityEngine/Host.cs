@@ -123,6 +123,10 @@ namespace UnityEngine {
 			Engine.callAll("Update");
 			Engine.runCoroutines();
 			Engine.callAll("LateUpdate");
+			// Drawing: what cameras' scripts draw after rendering, then the immediate-mode GUI.
+			foreach (MonoBehaviour mb in Engine.behaviours.ToArray())
+				if (mb.started && Engine.live(mb) && mb.camera != null && mb.camera.enabled) Engine.call(mb, "OnPostRender");
+			Engine.callAll("OnGUI");
 			Engine.destroyDue();
 			loadPending();
 		}
