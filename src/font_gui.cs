@@ -3,7 +3,7 @@
 /// row by row over the sheet. '#' and '|' are SpriteText's line and colour marks and a space is
 /// left out, so they are not glyphs.
 /// </summary>
-internal class font_chavo : SpriteLoader, TextLoader
+internal class font_gui : SpriteLoader, TextLoader
 {
 	const string alphabet="ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789"
 		+"ÁÉÍÓÚÜÑáéíóúüñÀÂÃÇÊÔÕàâãçêôõ¡!¿?.,:;'-+*/=%$&()<>_@ºª";
@@ -13,7 +13,7 @@ internal class font_chavo : SpriteLoader, TextLoader
 
 	int[][] get_rects;
 
-	public font_chavo()
+	public font_gui()
 	{
 		get_rects=new int[alphabet.Length][];
 		for(int i=0;i<alphabet.Length;i++)
