@@ -111,6 +111,8 @@ public class CGameController : CGUIListener
 		int y = Mathf.CeilToInt( a );
 		if ( y > max_tickets ) 
 			y = max_tickets;
+		if ( y < 0 )
+			y = 0;
 		return y;
 	}
 	

@@ -49,6 +49,7 @@ namespace UnityEngine {
 					Type t = findType(tn);
 					if (t == null) throw new Exception("Prefab: unknown component type " + tn);
 					Component comp = t == typeof(Transform) ? go.transform : go.AddComponent(t);
+					serializedDefaults(comp);
 					GameObject r = root;
 					foreach (JsonProperty p in c.EnumerateObject()) {
 						if (p.Name == "type") continue;
@@ -60,6 +61,18 @@ namespace UnityEngine {
 			if (e.TryGetProperty("children", out v))
 				foreach (JsonElement c in v.EnumerateArray()) node(c, go.transform, asset, refs, root);
 			return go;
+		}
+
+		// A script's serialized strings and arrays left unset are empty, not null, as the editor saves them.
+		static void serializedDefaults(Component c) {
+			if (c.GetType().Assembly == typeof(Object).Assembly) return;
+			for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+					if (f.GetValue(c) != null || !Engine.serialized(f) || f.IsInitOnly) continue;
+					if (f.FieldType == typeof(string)) f.SetValue(c, "");
+					else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+					else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(f.FieldType));
+				}
 		}
 
 		static Dictionary<string, Type> types = new Dictionary<string, Type>();
