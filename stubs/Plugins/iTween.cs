@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum LoopType { none, loop, pingPong }
+	public enum LoopType { none, pingPong }
 
 	public enum EaseType {
 		linear, easeInOutQuad, easeInCubic, easeOutCubic, easeInOutCubic, easeOutQuart, easeOutSine, easeInOutSine,
@@ -166,8 +166,7 @@ public class iTween : MonoBehaviour
 			if (loop == LoopType.pingPong) {
 				percent = Mathf.Max(0, 2 - percent);
 				reverse = true;
-			} else if (loop == LoopType.loop) percent = 0;
-			else {
+			} else {
 				percent = 1;
 				done = true;
 			}

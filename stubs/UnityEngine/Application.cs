@@ -10,8 +10,8 @@ namespace UnityEngine {
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public enum KeyCode { None, Escape, Space, UpArrow, DownArrow, LeftArrow, RightArrow, LeftControl }
-	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
-	public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
+	public enum ScreenOrientation { Unknown, LandscapeLeft, LandscapeRight, AutoRotation }
+	public enum DeviceOrientation { LandscapeLeft, LandscapeRight }
 
 	public static class Application {
 		internal static string level_name = "";
@@ -40,7 +40,6 @@ namespace UnityEngine {
 
 	public static class Time {
 		internal static float now, delta, real, fixed_delta = 0.02f, scale = 1f, level_start, fixed_time;
-		internal static int frames;
 		internal static bool in_fixed;
 		public static float time { get { return now; } }
 		public static float deltaTime { get { return in_fixed ? fixed_delta : delta; } }
@@ -48,7 +47,6 @@ namespace UnityEngine {
 		public static float realtimeSinceStartup { get { return real; } }
 		public static float fixedDeltaTime { get { return fixed_delta; } set { fixed_delta = value; } }
 		public static float timeSinceLevelLoad { get { return now - level_start; } }
-		public static int frameCount { get { return frames; } }
 	}
 
 	public struct Touch {
@@ -64,9 +62,8 @@ namespace UnityEngine {
 		internal static Touch[] current = new Touch[0];
 		internal static HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
 		internal static Vector3 accel = new Vector3(0, 0, -1);
-		internal static Dictionary<string, float> axes = new Dictionary<string, float>();
 		internal static Vector3 mouse;
-		internal static bool mouse_held, mouse_down, mouse_up;
+		internal static bool mouse_held, mouse_down;
 
 		public static Touch[] touches { get { return (Touch[])current.Clone(); } }
 		public static int touchCount { get { return current.Length; } }
@@ -75,12 +72,9 @@ namespace UnityEngine {
 		public static Vector3 mousePosition { get { return mouse; } }
 		public static bool GetMouseButton(int b) { return b == 0 && mouse_held; }
 		public static bool GetMouseButtonDown(int b) { return b == 0 && mouse_down; }
-		public static bool GetMouseButtonUp(int b) { return b == 0 && mouse_up; }
 		public static bool GetKey(KeyCode k) { return held.Contains(k); }
 		public static bool GetKeyDown(KeyCode k) { return down.Contains(k); }
 		public static float GetAxis(string name) {
-			float v;
-			if (axes.TryGetValue(name, out v)) return v;
 			if (name == "Horizontal") return (held.Contains(KeyCode.RightArrow) ? 1 : 0) - (held.Contains(KeyCode.LeftArrow) ? 1 : 0);
 			if (name == "Vertical") return (held.Contains(KeyCode.UpArrow) ? 1 : 0) - (held.Contains(KeyCode.DownArrow) ? 1 : 0);
 			return 0;
@@ -107,10 +101,8 @@ namespace UnityEngine {
 
 	public static class Debug {
 		public static void Log(object m) { Host.log(m == null ? "Null" : m.ToString()); }
-		public static void Log(object m, Object context) { Log(m); }
 		public static void LogWarning(object m) { Log("Warning: " + m); }
 		public static void LogError(object m) { Log("Error: " + m); }
-		public static void LogException(Exception e) { Log("Exception: " + e); }
 	}
 
 	// Kept in a file under Application.persistentDataPath, written on every change.
@@ -131,8 +123,6 @@ namespace UnityEngine {
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string def) { string v; return all.TryGetValue(key, out v) ? v : def; }
 		public static void SetString(string key, string value) { all[key] = value; Save(); }
-		public static bool HasKey(string key) { return all.ContainsKey(key); }
-		public static void DeleteKey(string key) { all.Remove(key); Save(); }
 		public static void Save() { File.WriteAllText(file, JsonSerializer.Serialize(all)); }
 	}
 
@@ -150,7 +140,6 @@ namespace UnityEngine {
 			names.Add(name);
 			return names.Count - 1;
 		}
-		public static string LayerToName(int layer) { return layer >= 0 && layer < names.Count ? names[layer] : ""; }
 	}
 
 	public class TextAsset : Object {

@@ -33,31 +33,19 @@ namespace UnityEngine {
 		public AudioClip clip;
 		public float volume = 1f, pitch = 1f;
 		public bool loop, mute;
-		[NonSerialized] bool playing, paused;
-		[NonSerialized] float start, pausedAt, oneShotEnd;
+		[NonSerialized] bool playing;
+		[NonSerialized] float start, oneShotEnd;
 
-		float elapsed { get { return (paused ? pausedAt : Time.time - start) * Math.Abs(pitch); } }
+		float elapsed { get { return (Time.time - start) * Math.Abs(pitch); } }
 		bool clipRunning { get { return playing && clip != null && (loop || elapsed < clip.length); } }
-		public bool isPlaying { get { return (clipRunning && !paused) || Time.time < oneShotEnd; } }
-		public float time {
-			get {
-				if (!clipRunning || clip.length <= 0f) return 0f;
-				return loop ? elapsed % clip.length : elapsed;
-			}
-			set { float t = value / Math.Max(Math.Abs(pitch), 1e-6f); if (paused) pausedAt = t; else start = Time.time - t; }
-		}
-		// Resumes when paused, otherwise starts from the beginning.
+		public bool isPlaying { get { return clipRunning || Time.time < oneShotEnd; } }
+		// Starts from the beginning.
 		public void Play() {
 			if (clip == null) return;
-			if (paused && playing) start = Time.time - pausedAt;
-			else start = Time.time;
-			playing = true; paused = false;
+			start = Time.time;
+			playing = true;
 		}
-		public void Stop() { playing = paused = false; oneShotEnd = 0f; }
-		public void Pause() {
-			if (!clipRunning || paused) return;
-			pausedAt = Time.time - start; paused = true;
-		}
+		public void Stop() { playing = false; oneShotEnd = 0f; }
 		public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1f); }
 		public void PlayOneShot(AudioClip c, float volumeScale) {
 			if (c != null) oneShotEnd = Math.Max(oneShotEnd, Time.time + c.length / Math.Max(Math.Abs(pitch), 1e-6f));
@@ -77,10 +65,9 @@ namespace UnityEngine {
 
 	public class AudioListener : Behaviour {
 		public static bool pause;
-		public static float volume = 1f;
 	}
 
-	public enum AudioSpeakerMode { Raw, Mono, Stereo, Quad, Surround, Mode5point1, Mode7point1, Prologic }
+	public enum AudioSpeakerMode { Stereo }
 
 	public static class AudioSettings {
 		public static int outputSampleRate = 44100;

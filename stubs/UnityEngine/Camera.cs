@@ -11,18 +11,14 @@ namespace UnityEngine {
 		public float farClipPlane = 1000f;
 		public float depth;
 		public Color backgroundColor = new Color(0.192f, 0.302f, 0.475f, 0.02f);
-		public int cullingMask = -1;
 		public Rect rect = new Rect(0, 0, 1, 1);
 		float fixedAspect = -1f;
 
 		public Rect pixelRect { get { return new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height); } }
-		public float pixelWidth { get { return pixelRect.width; } }
-		public float pixelHeight { get { return pixelRect.height; } }
 		public float aspect {
 			get { if (fixedAspect > 0f) return fixedAspect; Rect r = pixelRect; return r.height > 0 ? r.width / r.height : 1f; }
 			set { fixedAspect = value; }
 		}
-		public void ResetAspect() { fixedAspect = -1f; }
 
 		static Camera[] Enabled() {
 			List<Camera> l = new List<Camera>();

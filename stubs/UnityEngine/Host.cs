@@ -43,9 +43,9 @@ namespace UnityEngine {
 			if (dataDir != null) { Directory.CreateDirectory(dataDir); Application.data_path = dataDir; }
 			PlayerPrefs.reload();
 			Time.now = Time.delta = Time.real = Time.level_start = Time.fixed_time = 0;
-			Time.scale = 1f; Time.fixed_delta = 0.02f; Time.frames = 0;
-			Input.current = new Touch[0]; Input.held.Clear(); Input.down.Clear(); Input.axes.Clear();
-			Input.accel = new Vector3(0, 0, -1); Input.mouse_held = Input.mouse_down = Input.mouse_up = false;
+			Time.scale = 1f; Time.fixed_delta = 0.02f;
+			Input.current = new Touch[0]; Input.held.Clear(); Input.down.Clear();
+			Input.accel = new Vector3(0, 0, -1); Input.mouse_held = Input.mouse_down = false;
 			touch_frames.Clear(); key_frames.Clear();
 			Application.level_name = ""; Application.next_level = null;
 			opened_url = null; quit = false;
@@ -109,7 +109,6 @@ namespace UnityEngine {
 			Time.real += frameTime;
 			Time.delta = frameTime * Time.scale;
 			Time.now += Time.delta;
-			Time.frames++;
 			readInput();
 			Engine.startPending();
 			while (Time.fixed_time + Time.fixed_delta <= Time.now) {
@@ -135,7 +134,6 @@ namespace UnityEngine {
 			Touch[] t = touch_frames.Count > 0 ? touch_frames.Dequeue() : new Touch[0];
 			Input.current = t;
 			Input.mouse_down = t.Length > 0 && t[0].phase == TouchPhase.Began;
-			Input.mouse_up = t.Length > 0 && t[0].phase == TouchPhase.Ended;
 			Input.mouse_held = t.Length > 0 && t[0].phase != TouchPhase.Ended && t[0].phase != TouchPhase.Canceled;
 			if (t.Length > 0) Input.mouse = t[0].position;
 			KeyCode[] k = key_frames.Count > 0 ? key_frames.Dequeue() : new KeyCode[0];
@@ -165,7 +163,6 @@ namespace UnityEngine {
 			key_frames.Enqueue(new KeyCode[0]);
 		}
 		public static void Tilt(Vector3 acceleration) { Input.accel = acceleration; }
-		public static void Axis(string name, float value) { Input.axes[name] = value; }
 
 		// An active object by name (the first found), for the player's commands and tests.
 		public static GameObject Find(string name) {

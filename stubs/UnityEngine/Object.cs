@@ -72,20 +72,14 @@ namespace UnityEngine {
 		public string tag { get { return go.tag; } set { go.tag = value; } }
 
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
-		public Component GetComponent(Type t) { return go.GetComponent(t); }
 		public T GetComponentInChildren<T>() where T : Component { return go.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() where T : Component { return go.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool inactive) where T : Component { return go.GetComponentsInChildren<T>(inactive); }
-		public T GetComponentInParent<T>() where T : Component { return go.GetComponentInParent<T>(); }
-		public T[] GetComponents<T>() where T : Component { return go.GetComponents<T>(); }
 
 		public void SendMessage(string m) { go.SendMessage(m); }
 		public void SendMessage(string m, object v) { go.SendMessage(m, v); }
 		public void SendMessage(string m, SendMessageOptions o) { go.SendMessage(m, o); }
 		public void SendMessage(string m, object v, SendMessageOptions o) { go.SendMessage(m, v, o); }
 		public void BroadcastMessage(string m) { go.BroadcastMessage(m); }
-		public void BroadcastMessage(string m, object v) { go.BroadcastMessage(m, v); }
-		public void BroadcastMessage(string m, object v, SendMessageOptions o) { go.BroadcastMessage(m, v, o); }
 
 		public Renderer renderer { get { return go.renderer; } }
 		public Rigidbody rigidbody { get { return go.rigidbody; } }
@@ -93,7 +87,6 @@ namespace UnityEngine {
 		public Camera camera { get { return go.camera; } }
 		public AudioSource audio { get { return go.audio; } }
 		public ParticleSystem particleSystem { get { return go.particleSystem; } }
-		public Animation animation { get { return go.animation; } }
 	}
 
 	public class Behaviour : Component {
@@ -114,8 +107,6 @@ namespace UnityEngine {
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
-	public class WaitForFixedUpdate : YieldInstruction {}
-	public class WaitForEndOfFrame : YieldInstruction {}
 
 	public class Coroutine : YieldInstruction {
 		internal MonoBehaviour owner;
@@ -123,7 +114,6 @@ namespace UnityEngine {
 		internal object waiting;
 		internal float resume_at;
 		internal bool done;
-		internal string method;
 	}
 
 	public class MonoBehaviour : Behaviour {
@@ -140,20 +130,12 @@ namespace UnityEngine {
 			Engine.advance(c);
 			return c;
 		}
-		public Coroutine StartCoroutine(string method) { return StartCoroutine(method, null); }
 		public Coroutine StartCoroutine(string method, object value) {
 			MethodInfo m = Engine.findMethod(GetType(), method);
 			if (m == null) { Debug.LogError("Coroutine '" + method + "' couldn't be started!"); return null; }
 			IEnumerator e = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new object[] { value } : null);
 			Coroutine c = StartCoroutine(e);
-			c.method = method;
 			return c;
-		}
-		public void StopCoroutine(string method) {
-			foreach (Coroutine c in coroutines) if (c.method == method) c.done = true;
-		}
-		public void StopAllCoroutines() {
-			foreach (Coroutine c in coroutines) c.done = true;
 		}
 	}
 
@@ -342,7 +324,6 @@ namespace UnityEngine {
 		public Vector3 lossyScale { get { return parent_t == null ? localScale : Vector3.Scale(parent_t.lossyScale, localScale); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public Vector3 TransformPoint(Vector3 p) {
 			Vector3 local = localPosition + localRotation * Vector3.Scale(localScale, p);

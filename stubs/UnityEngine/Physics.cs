@@ -5,9 +5,9 @@ using System.Runtime.CompilerServices;
 
 namespace UnityEngine {
 
-public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
-public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic }
+public enum ForceMode { Force, Impulse }
+public enum RigidbodyInterpolation { None, Interpolate }
+public enum CollisionDetectionMode { Discrete, Continuous }
 [Flags] public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
 
 public class Rigidbody : Component {
@@ -29,7 +29,6 @@ public class Rigidbody : Component {
 	static Vector3 Change(Vector3 f, ForceMode mode, float mass) {
 		switch (mode) {
 			case ForceMode.Force: return f * (Time.fixedDeltaTime / mass);
-			case ForceMode.Acceleration: return f * Time.fixedDeltaTime;
 			case ForceMode.Impulse: return f / mass;
 			default: return f;
 		}
@@ -214,7 +213,7 @@ public class CharacterController : Collider {
 			n[axis] = -dir;
 			for (int i = 0; i < blocking.Count; i++) {
 				if (dir * stops[i] > dir * d + eps) continue; // not the face it stopped at
-				hits.Add(new ControllerColliderHit(this, blocking[i], Physics.Closest(blocking[i].bounds, b.center), n, motion));
+				hits.Add(new ControllerColliderHit(blocking[i], n));
 				flags |= axis != 1 ? CollisionFlags.Sides : dir < 0 ? CollisionFlags.Below : CollisionFlags.Above;
 			}
 			Vector3 pos = transform.position;
@@ -237,44 +236,30 @@ public class CharacterController : Collider {
 }
 
 public class ControllerColliderHit {
-	internal ControllerColliderHit(CharacterController c, Collider col, Vector3 p, Vector3 n, Vector3 motion) {
-		controller = c; collider = col; point = p; normal = n; moveDirection = motion.normalized; moveLength = motion.magnitude;
+	internal ControllerColliderHit(Collider col, Vector3 n) {
+		collider = col; normal = n;
 	}
-	public CharacterController controller { get; private set; }
 	public Collider collider { get; private set; }
 	public GameObject gameObject { get { return collider.gameObject; } }
-	public Transform transform { get { return collider.transform; } }
-	public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
-	public Vector3 point { get; private set; }
 	public Vector3 normal { get; private set; }
-	public Vector3 moveDirection { get; private set; }
-	public float moveLength { get; private set; }
 }
 
 public struct ContactPoint {
-	public Vector3 point { get; internal set; }
 	public Vector3 normal { get; internal set; }
-	public Collider thisCollider { get; internal set; }
-	public Collider otherCollider { get; internal set; }
 }
 
 // What one side of a contact is told about the other side.
 public class Collision {
 	public Collider collider { get; internal set; }
 	public GameObject gameObject { get { return collider.gameObject; } }
-	public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
-	public Transform transform { get { Rigidbody rb = rigidbody; return rb != null ? rb.transform : collider.transform; } }
 	public ContactPoint[] contacts { get; internal set; }
-	public Vector3 relativeVelocity { get; internal set; }
 }
 
 public struct RaycastHit {
 	public Collider collider { get; set; }
 	public Vector3 point { get; set; }
-	public Vector3 normal { get; set; }
 	public float distance { get; set; }
 	public Transform transform { get { return collider != null ? collider.transform : null; } }
-	public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
 }
 
 public static class Physics {
@@ -316,7 +301,7 @@ public static class Physics {
 			float t;
 			Vector3 n;
 			if (!c.RayTest(r, out t, out n) || t > distance || (found && t >= hitInfo.distance)) continue;
-			hitInfo = new RaycastHit { collider = c, point = r.origin + r.direction * t, normal = n, distance = t };
+			hitInfo = new RaycastHit { collider = c, point = r.origin + r.direction * t, distance = t };
 			found = true;
 		}
 		return found;
@@ -388,8 +373,8 @@ public static class Physics {
 			}
 			else {
 				string msg = stay ? "OnCollisionStay" : "OnCollisionEnter";
-				Send(a, rbs[i], msg, Contact(a, rbs[i], bs[i], b, rbs[j], bs[j]));
-				Send(b, rbs[j], msg, Contact(b, rbs[j], bs[j], a, rbs[i], bs[i]));
+				Send(a, rbs[i], msg, Contact(bs[i], b, bs[j]));
+				Send(b, rbs[j], msg, Contact(bs[j], a, bs[i]));
 			}
 		}
 	}
@@ -403,9 +388,9 @@ public static class Physics {
 		if (rb != null && rb.gameObject != go) rb.gameObject.SendMessage(msg, arg, SendMessageOptions.DontRequireReceiver);
 	}
 
-	// The Collision that self is told: one contact in the middle of the overlap, its normal along
-	// the axis of least overlap, pointing from other to self.
-	static Collision Contact(Collider self, Rigidbody selfRb, Bounds sb, Collider other, Rigidbody otherRb, Bounds ob) {
+	// The Collision that self (bounds sb) is told: one contact, its normal along the axis of least
+	// overlap, pointing from other to self.
+	static Collision Contact(Bounds sb, Collider other, Bounds ob) {
 		Vector3 lo = Vector3.Max(sb.min, ob.min), hi = Vector3.Min(sb.max, ob.max), normal = Vector3.zero;
 		float best = float.PositiveInfinity;
 		for (int i = 0; i < 3; i++) {
@@ -415,9 +400,8 @@ public static class Physics {
 			normal = Vector3.zero;
 			normal[i] = sb.center[i] >= ob.center[i] ? 1 : -1;
 		}
-		Vector3 sv = selfRb != null ? selfRb.velocity : Vector3.zero, ov = otherRb != null ? otherRb.velocity : Vector3.zero;
-		ContactPoint cp = new ContactPoint { point = (lo + hi) * 0.5f, normal = normal, thisCollider = self, otherCollider = other };
-		return new Collision { collider = other, contacts = new[] { cp }, relativeVelocity = sv - ov };
+		ContactPoint cp = new ContactPoint { normal = normal };
+		return new Collision { collider = other, contacts = new[] { cp } };
 	}
 
 	internal static bool Overlap(Bounds a, Bounds b, float eps) {

@@ -3,9 +3,7 @@ using System;
 using System.Collections.Generic;
 
 namespace UnityEngine {
-	public class Shader : Object {
-		public static Shader Find(string name) { return new Shader { name = name }; }
-	}
+	public class Shader : Object {}
 
 	public class Material : Object {
 		public Shader shader;
@@ -67,15 +65,6 @@ namespace UnityEngine {
 			foreach (Vector3 v in verts) b.Encapsulate(v);
 			bounds = b;
 		}
-		public void RecalculateNormals() {
-			Vector3[] n = new Vector3[verts.Length];
-			for (int i = 0; i + 2 < tris.Length; i += 3) {
-				Vector3 a = verts[tris[i]], f = Vector3.Cross(verts[tris[i + 1]] - a, verts[tris[i + 2]] - a).normalized;
-				n[tris[i]] += f; n[tris[i + 1]] += f; n[tris[i + 2]] += f;
-			}
-			for (int i = 0; i < n.Length; i++) n[i] = n[i].normalized;
-			norms = n;
-		}
 		public void Clear() {
 			verts = new Vector3[0]; norms = new Vector3[0]; uvs = new Vector2[0]; cols = new Color[0]; tris = new int[0];
 			bounds = new Bounds();
@@ -116,10 +105,6 @@ namespace UnityEngine {
 			}
 			set { mat = value; }
 		}
-		public Material[] materials {
-			get { return new Material[] { material }; }
-			set { mat = value != null && value.Length > 0 ? value[0] : null; }
-		}
 		// World box of the mesh's bounds (a unit box when there is no mesh) through the transform.
 		public Bounds bounds {
 			get {
@@ -138,12 +123,10 @@ namespace UnityEngine {
 
 	public class SpriteRenderer : Renderer {
 		public Sprite sprite;
-		public Color color = Color.white;
 	}
 
 	public class LineRenderer : Renderer {
 		internal Vector3[] positions = new Vector3[2];
-		public void SetVertexCount(int count) { Array.Resize(ref positions, Math.Max(0, count)); }
 		public void SetPosition(int index, Vector3 p) {
 			if (index >= 0 && index < positions.Length) positions[index] = p;
 			else Debug.LogError("LineRenderer.SetPosition index out of bounds!");
@@ -154,11 +137,9 @@ namespace UnityEngine {
 		public string text = "";
 	}
 
-	public class GUIText : Behaviour {
-		public string text = "";
-	}
+	public class GUIText : Behaviour {}
 
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum ScaleMode { StretchToFill }
 
 	public static class GUI {
 		public static void DrawTexture(Rect position, Texture image) {}
@@ -166,7 +147,7 @@ namespace UnityEngine {
 	}
 
 	public static class GL {
-		public const int LINES = 1, TRIANGLES = 4, QUADS = 7;
+		public const int QUADS = 7;
 		public static void Begin(int mode) {}
 		public static void End() {}
 		public static void Color(Color c) {}
@@ -191,46 +172,24 @@ namespace UnityEngine {
 	}
 
 	public class ParticleSystem : Component {
-		[NonSerialized] bool playing;
-		public bool isPlaying { get { return playing; } }
-		public void Play(bool withChildren = true) { set(true, withChildren); }
-		public void Stop(bool withChildren = true) { set(false, withChildren); }
-		void set(bool on, bool withChildren) {
-			if (!withChildren) { playing = on; return; }
-			foreach (ParticleSystem p in GetComponentsInChildren<ParticleSystem>(true)) p.playing = on;
-		}
+		public void Play(bool withChildren = true) {}
+		public void Stop(bool withChildren = true) {}
 	}
 
 	public class ParticleEmitter : Component {
-		public bool emit = true;
 		public float minEmission = 50f, maxEmission = 50f;
 	}
 
 	public class Animation : Behaviour {
-		[NonSerialized] bool playing;
-		public bool isPlaying { get { return playing; } }
-		public bool Play() { playing = true; return true; }
-		public bool Play(string name) { playing = true; return true; }
-		public void Stop() { playing = false; }
+		public bool Play() { return true; }
+		public void Stop() {}
 	}
 
-	// Keeps the parameter values it is given.
 	public class Animator : Behaviour {
-		[NonSerialized] Dictionary<string, object> values = new Dictionary<string, object>();
-		T get<T>(string n) { object v; return values.TryGetValue(n, out v) && v is T ? (T)v : default(T); }
-		public void SetInteger(string n, int v) { values[n] = v; }
-		public int GetInteger(string n) { return get<int>(n); }
-		public void SetFloat(string n, float v) { values[n] = v; }
-		public float GetFloat(string n) { return get<float>(n); }
-		public void SetBool(string n, bool v) { values[n] = v; }
-		public bool GetBool(string n) { return get<bool>(n); }
-		public void SetTrigger(string n) { values[n] = true; }
-		public void ResetTrigger(string n) { values[n] = false; }
+		public void SetInteger(string n, int v) {}
 	}
 
 	public class NavMeshAgent : Behaviour {
 		public Vector3 velocity;
-		public Vector3 destination;
-		public bool SetDestination(Vector3 target) { destination = target; return true; }
 	}
 }

@@ -70,6 +70,8 @@ public class GomeraTests {
 		string text(string n) { return CLib.findChildOfType<SpriteText>(r, n).text; }
 		Assert.Equal(new[] { "{objetivos}", "2", "{combo}", "2", "3" },
 			new[] { text("stat1"), text("num_stat1"), text("stat2"), text("num_stat2"), text("num_puntaje") });
+		// A score under the tickets' threshold wins none and takes none away.
+		Assert.Equal(0, ChavoGameData.getTickets());
 		Assert.Empty(Host.errors);
 	}
 
