@@ -95,7 +95,7 @@ namespace UnityEngine {
 			Time.level_start = Time.now;
 			Engine.flush();
 			foreach (MonoBehaviour mb in Engine.behaviours.ToArray())
-				if (Engine.live(mb)) Engine.call(mb, "OnLevelWasLoaded", Application.level_index, true);
+				if (Engine.live(mb)) Engine.call(mb, "OnLevelWasLoaded", Application.level_index);
 		}
 
 		public static void Step(int frames = 1) {

@@ -368,7 +368,7 @@ namespace UnityEngine {
 		internal static List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
 		internal static int defer;
 		internal static List<Component> pending = new List<Component>();
-		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
 		internal static void reset() {
 			objects.Clear(); behaviours.Clear(); doomed.Clear(); pending.Clear(); defer = 0;
@@ -379,7 +379,7 @@ namespace UnityEngine {
 		}
 
 		internal static MethodInfo findMethod(Type t, string name) {
-			string key = t.FullName + ":" + name;
+			var key = (t, name);
 			MethodInfo m;
 			if (methods.TryGetValue(key, out m)) return m;
 			for (Type b = t; b != null && m == null; b = b.BaseType) {
@@ -394,7 +394,7 @@ namespace UnityEngine {
 		}
 
 		// Calls a message method; exceptions are reported like the engine does and the frame goes on.
-		internal static bool call(Component c, string name, object arg = null, bool hasArg = false) {
+		internal static bool call(Component c, string name, object arg = null) {
 			MethodInfo m = findMethod(c.GetType(), name);
 			if (m == null) return false;
 			ParameterInfo[] ps = m.GetParameters();
@@ -420,7 +420,7 @@ namespace UnityEngine {
 			if (!go.activeInHierarchy) return false;
 			bool any = false;
 			foreach (Component c in go.components.ToArray())
-				if (c is MonoBehaviour && !c.destroyed && !go.destroyed) any |= call(c, name, arg, true);
+				if (c is MonoBehaviour && !c.destroyed && !go.destroyed) any |= call(c, name, arg);
 			return any;
 		}
 
