@@ -150,7 +150,10 @@ namespace UnityEngine {
 			}
 			if (v.ValueKind == JsonValueKind.Object && t.IsClass) { // a [Serializable] class: its fields by name, references included
 				object o = Activator.CreateInstance(t);
-				foreach (JsonProperty p in v.EnumerateObject()) t.GetField(p.Name).SetValue(o, convert(p.Value, t.GetField(p.Name).FieldType, root));
+				foreach (JsonProperty p in v.EnumerateObject()) {
+					FieldInfo fi = t.GetField(p.Name);
+					fi.SetValue(o, convert(p.Value, fi.FieldType, root));
+				}
 				return o;
 			}
 			return JsonSerializer.Deserialize(v.GetRawText(), t, new JsonSerializerOptions { IncludeFields = true });
