@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The circus player, a rigid body. Each new touch (from the CircoLineController beside it) jumps
+/// The circus player, a rigid body. Each new touch off the GUI (from the CircoLineController beside it) jumps
 /// toward the touched point when standing or hanging, or steers toward it in the air. The engine
 /// resolves no contacts, so landing on what it falls onto is done here. A fall below limite, or a
 /// bomb's knock (which frees its rotation), costs a life.
@@ -32,7 +32,8 @@ public class CircoPlayerController : MonoBehaviour {
 	}
 
 	void toque(Vector2 pos, Vector3 viewport, Touch info) {
-		if (!control.game_running || perdido || !rigidbody.freezeRotation) return;
+		RaycastHit hit;
+		if (!control.game_running || perdido || !rigidbody.freezeRotation || Physics.Raycast(CameraManager.obj().sprites.ScreenPointToRay(pos), out hit)) return;
 		Camera cam = Camera.main;
 		Vector3 destino = cam.ViewportToWorldPoint(new Vector3(viewport.x, viewport.y, transform.position.z - cam.transform.position.z));
 		// The horizontal speed that lands at the touched x after a jump's flight, at most velocidad.
