@@ -44,9 +44,9 @@ public class SimpleMoveCam : MonoBehaviour
 			// the scene value.
 			float destination_fov = cam.fieldOfView;
 			if (destination_fov != start_fov) {
-				float elapsed = CLib.elapsed (Time.time);
+				float start = Time.time, elapsed;
 				do {
-					cam.fieldOfView = Mathf.Lerp (start_fov, destination_fov, elapsed);
+					cam.fieldOfView = Mathf.Lerp (start_fov, destination_fov, (elapsed = CLib.elapsed (start)) / time);
 					yield return true;
 				} while (elapsed < time);
 			}

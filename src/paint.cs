@@ -232,7 +232,7 @@ public class dibujo : MonoBehaviour {
 			}
 			
 			// Began adds the first point and Ended the last before the entry is dropped.
-			if (t.phase == TouchPhase.Moved || t.phase == TouchPhase.Began || t.phase == TouchPhase.Ended) {
+			if ((t.phase == TouchPhase.Moved || t.phase == TouchPhase.Began || t.phase == TouchPhase.Ended) && dict.ContainsKey(t.fingerId)) {
 				DShape cur = dict[t.fingerId];
 				Vector3 point = camera.ScreenToViewportPoint(t.position);
 				cur.addPivot(point);

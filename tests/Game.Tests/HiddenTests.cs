@@ -43,7 +43,14 @@ public class HiddenTests {
 		Assert.Equal("1", CLib.findChildOfType<SpriteText>(res, "num_stat1").text);
 		Assert.Equal("1", CLib.findChildOfType<SpriteText>(res, "num_stat2").text);
 		Assert.Equal("10", CLib.findChildOfType<SpriteText>(res, "num_puntaje").text);
+		Assert.Equal(44, Camera.main.fieldOfView, 0); // the results' curve zooms in
 		Assert.Empty(Host.errors);
+
+		// Started again, the first visit's dialogue shows the saved record.
+		Player.Boot(Application.persistentDataPath);
+		Host.LoadScene("hidden");
+		for (int i = 0; i < 10 && !Host.Find("text_highscore"); i++) Host.Run(1f);
+		Assert.Equal("{record}: 10", Host.Find("text_highscore").GetComponent<SpriteText>().text);
 	}
 
 	[Fact]

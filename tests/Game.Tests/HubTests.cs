@@ -52,6 +52,7 @@ public class HubTests {
 		Sprite8Way quico = Host.Find("npc_quico").GetComponent<Sprite8Way>();
 		Camera close = CameraManager.obj().current;
 		Assert.Equal("cam(Clone)", close.name);
+		Assert.Equal(50, close.fieldOfView); // zoomed in from the general camera's 60
 		Assert.True(quico.in_area);
 		Assert.InRange(quico.lookat_angle_temp, 90f, 180f);
 		Assert.Equal("quico", ChavoGameData.info.getString("spawn_point"));
@@ -66,6 +67,26 @@ public class HubTests {
 		Host.Run(3f);
 		Assert.Equal("vecindad", Application.loadedLevelName);
 		Assert.Equal(new Vector3(6, 0.01f, 11), personaje().transform.position);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void ZoneCameraBecomesTheGeneralOneAndLooksAtThePlayer() {
+		Play.Boot();
+		Host.LoadScene("baldio");
+		Host.Run(3f);
+		for (int i = 0; i < 10 && Talkie.playing_talkie; i++) tapPage();
+
+		walk(Host.ScreenPoint(Host.Find("zona_furioso")));
+		Camera zona = CameraManager.obj().current;
+		Assert.Equal("cam_zona(Clone)", zona.name);
+		Assert.InRange(Vector3.Angle(zona.transform.forward, personaje().transform.position - zona.transform.position), 0f, 1f);
+
+		// Leaving another area goes back to the zone's camera.
+		walk(Host.ScreenPoint(Host.Find("npc_nionio")));
+		Assert.Equal("cam(Clone)", CameraManager.obj().current.name);
+		walk(CameraManager.obj().current.WorldToScreenPoint(new Vector3(1, 0, 6)));
+		Assert.Same(zona, CameraManager.obj().current);
 		Assert.Empty(Host.errors);
 	}
 }

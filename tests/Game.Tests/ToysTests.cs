@@ -21,9 +21,12 @@ public class ToysTests {
 		Assert.Equal("solucion", letra.renderer.sharedMaterial.name);
 		Assert.False(Camera.main.GetComponent<dibujo>().show);
 
-		Host.Run(3.1f);
+		// A stroke begun before the reload goes on after it.
+		Host.Touch(new Vector2(10, 10), new Vector2(10, 200), 120);
+		Host.Run(4.1f);
 		Assert.False(letra);
 		Assert.NotNull(Host.Find("letra_o"));
+		Assert.Empty(Host.errors);
 	}
 
 	[Fact]
