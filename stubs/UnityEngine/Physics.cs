@@ -51,8 +51,12 @@ public class Rigidbody : Component {
 		float k = explosionRadius > 0 ? 1 - dist / explosionRadius : 1;
 		Vector3 dir = p - (explosionPosition - Vector3.up * upwardsModifier);
 		dir = dir.sqrMagnitude < 1e-12f ? Vector3.up : dir.normalized;
+		Vector3 v0 = v;
 		AddForce(dir * (explosionForce * k), mode);
+		Turn(v - v0);
 	}
+	// Sets the body turning about the horizontal axis across a push, as a blow off its centre would.
+	internal void Turn(Vector3 push) { angularVelocity += Vector3.Cross(Vector3.up, push); }
 	public void MovePosition(Vector3 position) { transform.position = position; }
 	public void MoveRotation(Quaternion rot) { transform.rotation = rot; }
 	public void Sleep() { sleeping = true; v = Vector3.zero; w = Vector3.zero; }
@@ -372,11 +376,21 @@ public static class Physics {
 				Send(b, rbs[j], msg, a);
 			}
 			else {
+				if (!stay) Knock(rbs[i], rbs[j]);
 				string msg = stay ? "OnCollisionStay" : "OnCollisionEnter";
 				Send(a, rbs[i], msg, Contact(bs[i], b, bs[j]));
 				Send(b, rbs[j], msg, Contact(bs[j], a, bs[i]));
 			}
 		}
+	}
+
+	// The least response to a new contact: a moving body gives a non-kinematic one it strikes half its
+	// velocity, and sets it turning. The striker goes on as it was.
+	static void Knock(Rigidbody a, Rigidbody b) {
+		if (a == null || b == null) return;
+		Vector3 va = a.velocity, vb = b.velocity;
+		if (!b.isKinematic && va.sqrMagnitude > 0) { b.velocity += va * 0.5f; b.Turn(va * 0.5f); }
+		if (!a.isKinematic && vb.sqrMagnitude > 0) { a.velocity += vb * 0.5f; a.Turn(vb * 0.5f); }
 	}
 
 	static bool Dynamic(Collider c, Rigidbody rb) { return (rb != null && !rb.isKinematic) || c is CharacterController; }

@@ -1,12 +1,13 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The cans game. The stand-in has no rigid-body response, so the test plays the physics' part:
-// it tips a can over (or moves it) once the ball has reached it.
+// The cans game: balls thrown by drags, as in the player, knock the cans down through the stand-in's
+// physics.
 public class LatasTests {
 	static LatasControl Start() {
 		Play.Boot();
+		// The special can is lata5 in the first stack, and not one the ball strikes in the second.
+		Random.seed = 2;
 		Host.LoadScene("latas");
 		LatasControl c = CGameController.find<LatasControl>();
 		// The first play's dialogue goes on with taps.
@@ -17,23 +18,10 @@ public class LatasTests {
 		return c;
 	}
 
-	// Drags the ball up and lets go where a throw at the slowest speed (5) falls on the can, then
-	// waits until the ball is there.
-	static void Throw(Lata lata) {
-		GameObject bola = Host.Find("bola");
-		Vector3 target = lata.transform.position, aim = target;
-		for (int i = 0; i < 3; i++) {
-			float t = (aim - bola.transform.position).magnitude / 5;
-			aim = target + Vector3.up * (4.9f * t * t);
-		}
-		Host.Touch(Host.ScreenPoint(bola), Camera.main.WorldToScreenPoint(aim), 10);
-		for (int i = 0; i < 60 && !bola.collider.bounds.Intersects(lata.collider.bounds); i++) Host.Step();
-		Assert.True(bola.GetComponent<BolaLatasDrag>().hitted);
-	}
-
-	static void Tip(Lata lata) {
-		lata.transform.Rotate(0, 0, 60);
-		Host.Step(2);
+	// Drags the ball up by dy pixels, as `drag bola 0 dy` in the player.
+	static void Throw(float dy) {
+		Vector2 p = Host.ScreenPoint(Host.Find("bola"));
+		Host.Touch(p, p + new Vector2(0, dy), 6);
 	}
 
 	// The next ball comes when the thrown one has faded away.
@@ -47,41 +35,40 @@ public class LatasTests {
 	}
 
 	[Fact]
-	public void RoundOfThreeBallsToResults() {
+	public void ThrownBallsKnockTheStacksDown() {
 		LatasControl c = Start();
-		Lata[] latas = Object.FindObjectsOfType(typeof(Lata)).Cast<Lata>().ToArray();
-		Lata special = latas.Single(l => l.special);
-		Lata[] others = latas.Where(l => l != special).ToArray();
+		GameObject pila = Host.Find("pila(Clone)");
 		Assert.Equal(3, c.lives);
 
-		Throw(special);
+		// The low throw brings down all but the top can: 5 cans, and the bonus of the special it strikes.
+		Throw(120);
+		NextBall();
+		Assert.Equal(100, c.score);
 		Assert.Equal(2, c.lives);
-		Assert.Equal(50, c.score);
-		Tip(others[0]);
-		Assert.Equal(60, c.score);
 
-		// The bonus is given once.
+		// The last can clears the stack: 25 for the ball left, full balls, and the next stack.
+		Throw(160);
 		NextBall();
-		Throw(special);
-		Assert.Equal(60, c.score);
-		Tip(special);
-		Assert.Equal(70, c.score);
+		Assert.Equal(135, c.score);
+		Assert.Equal(3, c.lives);
+		Assert.NotEqual(pila, Host.Find("pila(Clone)"));
 
+		// The high throw brings the whole stack down; short throws use up the balls.
+		Throw(200);
 		NextBall();
-		Throw(others[1]);
-		Tip(others[1]);
-		Assert.Equal(80, c.score);
-		Assert.Equal(0, c.lives);
-		Assert.False(c.gameover);
-
+		Assert.Equal(245, c.score);
+		for (int i = 0; i < 3; i++) {
+			Throw(30);
+			NextBall();
+		}
 		Host.Run(6);
 		Assert.True(c.gameover);
-		Assert.Equal("80", Text("num_puntaje"));
-		Assert.Equal("3", Text("num_stat1"));
-		Assert.Equal("0", Text("num_stat2"));
-		// ceil((80 - 50) / 600 * 300) tickets, saved and counted on the results.
-		Assert.Equal(15, ChavoGameData.getTickets());
-		Assert.Equal("15", Text("num_tickets"));
+		Assert.Equal("245", Text("num_puntaje"));
+		Assert.Equal("12", Text("num_stat1"));
+		Assert.Equal("2", Text("num_stat2"));
+		// ceil((245 - 50) / 600 * 300) tickets, saved and counted on the results.
+		Assert.Equal(98, ChavoGameData.getTickets());
+		Assert.Equal("98", Text("num_tickets"));
 		Assert.Empty(Host.errors);
 	}
 
@@ -97,12 +84,14 @@ public class LatasTests {
 		Assert.Equal(2, ChavoGameData.getItemCount("explosivo"));
 		Assert.Equal(2, ChavoGameData.getItemCount("agrandar"));
 
-		// Thrown at the lower right can, the ball passes through the flame and blows up on the cans.
+		// The ball passes through the flame and blows up on the cans: all six count, with the special's
+		// bonus and 25 for each of the two balls left.
 		GameObject bola = Host.Find("bola");
 		Lata lata = Host.Find("lata3").GetComponent<Lata>();
-		Throw(lata);
+		Throw(100);
+		Host.Run(1.5f);
 		Assert.Equal(6, bola.transform.localScale.x, 1);
-		Assert.True(lata.rigidbody.velocity.magnitude > 1);
+		Assert.Equal(160, c.score);
 
 		// A can blown into the flame reports the achievement.
 		lata.transform.position = Host.Find("encendedor").transform.position;
