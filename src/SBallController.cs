@@ -225,8 +225,8 @@ public class SBallController : CGameController {
 			particles.GetComponent<ParticleSystem>().Play();
 			muestraCombo("x "+combo, 0.5F);
 			positionMarker();
-			// For example 10 points at combo 3 with the gold ball (PelotaSBallGold) gives 10*3*2 = 60.
-			addScore(obj.puntos*combo*(obj.last.name.Contains("Gold")?2:1));
+			// For example 10 points at combo 3 on a "Gold" point gives 10*3*2 = 60.
+			addScore(obj.puntos*combo*(obj.gameObject.name.Contains("Gold")?2:1));
 		}else{
 			combo=1;
 			addScore(obj.puntos);

@@ -3,7 +3,7 @@ using UnityEngine;
 public class SkeePuntos : MonoBehaviour {
 	public int puntos =10;
 	public bool tabla;
-	[System.NonSerialized] public GameObject last;
+	private GameObject last;
 	private SBallController controller;
 	// Use this for initialization
 	void Start () {

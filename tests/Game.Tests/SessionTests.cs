@@ -33,28 +33,23 @@ public class SessionTests {
 		return CLib.findAll<SkeePuntos>().First(h => h.transform.position == m);
 	}
 
-	// A swipe up the lane; over is the hole the stand-in's physics is helped to drop the ball in.
-	GameObject throwBall(SkeePuntos over = null) {
-		SkeePuntos mark = marked();
+	// A swipe up the lane aimed at a hole: longer for the holes further back, and to the side
+	// for the 100s. The throw reads the swipe's last 0.2 s, which holds its first move or not by
+	// a hair of time, so each length lands in its hole either way.
+	GameObject throwAt(SkeePuntos hole) {
+		bool mark = hole == marked();
+		int length = new[] { 30, 70, 125, 175, 280 }[Mathf.Min(hole.puntos, 50) / 10 - 1];
 		Vector2 p = Host.ScreenPoint(Host.Find("lanzamiento"));
-		Host.Touch(p, p + new Vector2(0, 150), 6);
+		float side = hole.puntos < 100 ? 0 : hole.transform.position.x > 0 ? 100 : -100;
+		Host.Touch(p, p + new Vector2(side, length), 6);
 		Host.Step(9);
 		GameObject ball = Host.Find("PelotaSBall");
-		if (over != null) {
-			ball.transform.position = over.transform.position + new Vector3(0, 0.5f, 0);
-			ball.rigidbody.velocity = new Vector3(0, -2, 0);
-		}
 		Host.Run(3);
 		Assert.False(ball.activeSelf); // fallen to the floor, which puts it away and counts it
-		SkeePuntos hit = CLib.findAll<SkeePuntos>().FirstOrDefault(h => h.last == ball);
-		if (hit == mark) {
-			combo++;
-			expected += hit.puntos * combo * (ball.name.Contains("Gold") ? 2 : 1);
-		} else if (hit != null) {
-			combo = 1;
-			expected += hit.puntos;
-		}
+		combo = mark ? combo + 1 : 1;
+		expected += hole.puntos * combo;
 		Assert.Equal(expected, game.score);
+		if (mark) Assert.Equal("x " + combo, text("solapa_combo"));
 		return ball;
 	}
 
@@ -64,21 +59,21 @@ public class SessionTests {
 		start();
 		Assert.Equal("0", text("lbl_score"));
 
-		// A swipe launches the ball over the ramp into a hole; the marked hole takes the combo.
-		throwBall();
-		Assert.True(game.score > 0);
+		// A swipe launches the ball over the ramp into the hole it aims at; any hole but the marked one
+		// scores plain.
+		throwAt(CLib.findAll<SkeePuntos>().First(h => h != marked()));
 		Assert.Equal("8", text("lbl_lives"));
-		throwBall(marked());
-		Assert.True(combo >= 2);
 
-		// A gold ball from the inventory doubles the marked hole.
-		tap("pause");
-		tap("inventory1");
-		Assert.StartsWith("PelotaSBallGold", throwBall(marked()).name);
+		// The marked hole raises the combo and the marker moves on, wherever it goes; a gold ball
+		// from the inventory scores like the others, as only a "Gold" point doubles.
+		for (int i = 0; i < 20 && !Host.Find("resultados"); i++) {
+			if (i == 1) { tap("pause"); tap("inventory1"); }
+			GameObject ball = throwAt(marked());
+			if (i == 1) Assert.StartsWith("PelotaSBallGold", ball.name);
+		}
 		Assert.Equal("" + game.score, text("lbl_score"));
 
 		// The last ball ends the game: results with the stats, the score, the grade and the tickets.
-		for (int i = 0; i < 9 && !Host.Find("resultados"); i++) throwBall();
 		Host.Run(1);
 		Assert.True(game.gameover);
 		Assert.Equal("stat1", text("stat1"));
