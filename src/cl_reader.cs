@@ -37,9 +37,7 @@ public static class ConfigDataReaderCache
  {
    if(cache.ContainsKey(id))
    {
-     // Storing null keeps the key, so reader() will return null for this id afterwards instead of
-     // reloading it.
-     cache[id]=null;
+     cache.Remove(id);
    }
  }
  
@@ -269,6 +267,7 @@ int parseBlock(Hashtable rootblock,Hashtable roots,string rootname,Token[] token
     if(current.token=="=")
     {
       string value=string.Empty;
+      if(pos==tokens.Length)return pos+1;
       current=tokens[pos++];
       
       // A value made of several tokens is joined with single spaces up to ';'.
@@ -279,6 +278,7 @@ int parseBlock(Hashtable rootblock,Hashtable roots,string rootname,Token[] token
 			value+=" ";
 		}
 		value+=current.token;
+		if(pos==tokens.Length)return pos+1;
         current=tokens[pos++];
       }
       
@@ -391,8 +391,8 @@ public bool getBool(string key,bool defvalue)
 
     if(bvalue!=null)
     {   
-	   // Only the exact string "True", as written by setBool, counts as true.
-	   return bvalue.Equals("True");
+	   // "True" as written by setBool, or "true" as config files write it.
+	   return ((string)bvalue).ToLower().Equals("true");
 	}
   }
   
@@ -476,7 +476,10 @@ public string buildTextString(string text)
 		if(text[i]=='}')
 		{
 			string ident=text.Substring(start,i-start+1);
-			text=text.Replace(ident,getTextString(ident.Substring(1,ident.Length-2).Trim()));
+			string value=getTextString(ident.Substring(1,ident.Length-2).Trim());
+			text=text.Replace(ident,value);
+			// Goes on after the text put in, where the rest of the string now starts.
+			i=start+(value==null ? 0 : value.Length)-1;
 		}
 	}
 	
@@ -539,7 +542,7 @@ public bool parseConfigData(string data)
   }
   
 // Succeeds only if every token was consumed; a stray '}' or a syntax error leaves pos short of the
-// end.
+// end, a value left open at the end past it.
 return tokens.Length>0 && pos==tokens.Length;
 }
 

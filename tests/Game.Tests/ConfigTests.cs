@@ -14,7 +14,7 @@ public class ConfigTests {
 		Directory.CreateDirectory(dir);
 		Host.resources = dir;
 		try {
-			File.WriteAllText(Path.Combine(dir, "good.txt"), "a { b { c = \"x y\"; } n = -1.5; }\nlist { k0 = p; k1 = q; }\nv = 1;\nv = 2;\n");
+			File.WriteAllText(Path.Combine(dir, "good.txt"), "a { b { c = \"x y\"; } n = -1.5; }\nlist { k0 = p; k1 = q; }\nv = 1;\nv = 2;\non = true;\ntext { es { largo = uno; b = dos; } }\n");
 			File.WriteAllText(Path.Combine(dir, "bad.txt"), "a = 1;\n}\nb = 2;\n");
 			ConfigDataReader r = ConfigDataReaderCache.reader("good");
 			Assert.Equal("x y", r.getString("a.b.c"));
@@ -22,6 +22,12 @@ public class ConfigTests {
 			Assert.Equal(new[] { "p", "q" }, r.getKeys("list.k"));
 			Assert.Equal("2", r.getString("v"));
 			Assert.Same(r, ConfigDataReaderCache.reader("good"));
+			// Booleans as the format writes them, and texts with more than one placeholder.
+			Assert.True(r.getBool("on", false));
+			Assert.Equal("uno, dos", r.buildTextString("{largo}, {b}"));
+			// A cleared id is read again.
+			ConfigDataReaderCache.clear("good");
+			Assert.Equal("2", ConfigDataReaderCache.reader("good").getString("v"));
 
 			Assert.Null(ConfigDataReaderCache.reader("bad"));
 			Assert.Null(ConfigDataReaderCache.reader("bad"));
