@@ -486,7 +486,7 @@ public class CGameController : CGUIListener
 				showGameCenter();
 				proc = true;
 			}
-		} else if ( msg == "resume" || ((ingame_gui && !lgame_running && msg == "windows_key")) ) {
+		} else if ( msg == "resume" || ((ingame_gui && !lgame_running && !gameover && msg == "windows_key")) ) {
 			resume();
 			hideGameCenter();
 			proc = true;
@@ -501,6 +501,7 @@ public class CGameController : CGUIListener
 			FlowController.obj.handleEvent(msg);
 		}
 		if ( msg.StartsWith("inventory") ) {
+			proc = true;
 			int slot = int.Parse( msg.Substring( msg.Length - 1 ) );
 			int avail = ChavoGameData.getItemCount( power_ups[ slot ] );
 			if ( avail > 0 ) {
@@ -509,7 +510,7 @@ public class CGameController : CGUIListener
 				resume();
 			}
 		}
-		proc = handleOptionsMessage( msg );
+		proc = handleOptionsMessage( msg ) || proc;
 		return proc;
 	}
 
@@ -707,6 +708,6 @@ public class CGameController : CGUIListener
 		if ( msg == "borra_no" ) {
 			Destroy( current_dialog );
 		}
-		return true;
+		return msg == "opciones" || msg.StartsWith("atras") || msg == "sonido" || msg.StartsWith("idioma") || msg == "borrar" || msg == "info" || msg == "gamecenter" || msg.StartsWith("borra_");
 	}
 }

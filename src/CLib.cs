@@ -184,9 +184,8 @@ public class CLib : MonoBehaviour {
 
 	public static int layerNameToBit(string name) {
 		int id=LayerMask.NameToLayer(name);
-		// NameToLayer returns -1 for an unknown name. Layer 0 also fails this test, so both come
-		// back as an empty mask of 0.
-		if(id>0) {
+		// NameToLayer returns -1 for an unknown name, which comes back as an empty mask of 0.
+		if(id>=0) {
 			return 1<<id;
 		} else {
 			return 0;	
@@ -463,9 +462,8 @@ public class CLib : MonoBehaviour {
 		// Minutes are not wrapped into hours; 3700 s gives "61:40".
 		int mins=((int)intv_secs)/60;
 		int sec=intv_secs%60;
-		// Only one digit of fractional seconds is produced, so milis is always 0..9 and is shown
-		// padded, e.g. 65.37 s with include_milis gives "01:05:03".
-		int milis=((int)((secs%1f)*10f));
+		// Hundredths of a second, e.g. 65.37 s with include_milis gives "01:05:37".
+		int milis=((int)((secs%1f)*100f));
 		String s="";
 		if(mins<10) {
 			s+="0";	
@@ -891,17 +889,15 @@ public class CLib : MonoBehaviour {
 		
 		string ch="?";
 		if(!String.IsNullOrEmpty(subject)) {
-			// Only spaces are escaped; other reserved characters such as & or ? go into the mailto
-			// URL as they are.
-			queryString+=ch+"subject="+(subject.Replace(" ", "%20"));
+			queryString+=ch+"subject="+Uri.EscapeDataString(subject);
 			ch="&";
 		}
 		if(!String.IsNullOrEmpty(cc)) {
-			queryString+=ch+"cc="+(cc.Replace(" ", "%20"));
+			queryString+=ch+"cc="+Uri.EscapeDataString(cc);
 			ch="&";	
 		}
 		if(!String.IsNullOrEmpty(body)) {
-			queryString+=ch+"body="+(body.Replace(" ", "%20"));
+			queryString+=ch+"body="+Uri.EscapeDataString(body);
 			ch="&";	
 		}
 		

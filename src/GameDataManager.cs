@@ -5,7 +5,7 @@ public class GameDataManager : MonoBehaviour {
 	/// <summary>
 	/// Keeps the scale in effect before pausing so Pause(false) can restore it.
 	/// </summary>
-	float timescale = Time.timeScale;
+	float timescale = 1f;
 	bool paused = false;
 	Texture2D pause_msg;
 	

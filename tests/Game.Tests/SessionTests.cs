@@ -56,6 +56,7 @@ public class SessionTests {
 	[Fact]
 	public void SkeeBallFromLaunchToResults() {
 		Play play = Play.Boot();
+		GameDataManager gd = GameDataManager.Instance; // turns Escape into windows_key
 		start();
 		Assert.Equal("0", text("lbl_score"));
 
@@ -83,6 +84,10 @@ public class SessionTests {
 		Assert.Equal("{grado} " + CGameController.GRADES[grade < 0 ? 11 : grade], text("grado"));
 		Host.Run(12);
 		Assert.Equal("" + tickets, text("num_tickets"));
+		// The back key on the results does not set the game running again.
+		Host.Key(KeyCode.Escape);
+		Host.Run(0.7f);
+		Assert.False(game.game_running);
 
 		// Tickets and the high score are saved; the next game starts from the flow.
 		int score = game.score;

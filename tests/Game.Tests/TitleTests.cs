@@ -96,7 +96,11 @@ public class TitleTests {
 		Assert.InRange(credits.position.y - y, 95f, 105f);
 
 		tap("mail");
-		Assert.Equal("mailto:info@studio.example?subject=saludos&cc=info@studio.example", Host.opened_url);
+		Assert.Equal("mailto:info@studio.example?subject=saludos&cc=info%40studio.example", Host.opened_url);
+		// Each value is escaped, reserved characters and all.
+		FlowController.obj.initFlow().addString("default.subject", "dudas & ideas?");
+		tap("mail");
+		Assert.Equal("mailto:info@studio.example?subject=dudas%20%26%20ideas%3F&cc=info%40studio.example", Host.opened_url);
 		tap("salir");
 		Host.Run(1f);
 		Assert.Equal("splash", Application.loadedLevelName);
