@@ -45,6 +45,7 @@ public class CartasDrag : InputListener
     public override void clickUp(Touch2 touch, int button, Vector3 mouse_pos, Vector3 input_screenpos)
     {
         if (!taken) return;
+            taken = false;
             var nval = rigidbody.position;
             nval.z = z;
             rigidbody.position = nval;

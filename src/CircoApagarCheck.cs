@@ -30,6 +30,7 @@ public class CircoApagarCheck : MonoBehaviour {
         while (dest) {
             var sqrdist = Vector3.SqrMagnitude(player.position - transform.position);
 			if (sqrdist > sqrlejos) {
+                activated = false;
                 dest.SetActive(false);
                 yield return new WaitForSeconds(1 + ran);
             } else if (sqrdist > sqrmaso) {

@@ -128,7 +128,7 @@ public class CircoCamaElastica : MonoBehaviour
         // falling.
         if (player.velocity.y > 0)
         {
-            if (transform.localEulerAngles.z < 40)
+            if (Mathf.Abs(Mathf.DeltaAngle(0, transform.localEulerAngles.z)) < 40)
                 collider.isTrigger = true;
         }
         else

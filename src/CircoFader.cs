@@ -51,15 +51,15 @@ public class CircoFader : MonoBehaviour {
         var start_alpha = alpha;
         var destination_alpha = target_a;
         float time = 0;
-        while (alpha != destination_alpha)
+        while (alpha != destination_alpha || matcolor.a != alpha)
         {
-            // A new target mid-fade restarts the lerp from the current alpha, so one coroutine
-            // handles retargeting.
-            if (destination_alpha != target_a)
+            // A new target or start alpha mid-fade restarts the lerp from the alpha now set, so one
+            // coroutine handles retargeting.
+            if (destination_alpha != target_a || matcolor.a != alpha)
             {
                 time = 0;
                 destination_alpha = target_a;
-                start_alpha = alpha;
+                start_alpha = alpha = matcolor.a;
             }
             time += getElapsed();
             // Lerp clamps t to 1, so the loop ends exactly at the target once time reaches

@@ -23,7 +23,7 @@ public class DragSBallAire : MonoBehaviour {
 	private IEnumerator throwBall(List<HitData> list){
 		// The list holds at least the Began touch.
 		HitData lastflick = list[list.Count-1];
-		HitData firstflick= null;
+		HitData firstflick= list[0];
 		HitData firsttouch = list[0];
 		if(list.Count > 1){
 			float t = lastflick.time;
@@ -37,7 +37,7 @@ public class DragSBallAire : MonoBehaviour {
 			firstflick = list[c];
 		}
 		
-		// firstflick is still null when only one sample was taken.
+		// With one sample taken the swipe is empty, so no ball is thrown.
 		Vector3 dir = (Vector3) (lastflick.touch.position-firstflick.touch.position);
 		Vector2 rel=(Vector2) Camera.main.ScreenToViewportPoint(dir);
 		// Swipes under 1% of the viewport are ignored and cost no ball.

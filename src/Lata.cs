@@ -41,6 +41,7 @@ public class Lata : MonoBehaviour {
         // Special bonus counts only for an object named exactly bola, and only once.
         if (c.collider.gameObject.name == "bola" && lspecial) {
             lspecial = false;
+            renderer.material.SetColor("_Emission", emmision);
             control.special();
             GameObject partic = (GameObject)Instantiate(CLib.loadGO("particles/explosion_lata", false));
             partic.transform.parent = this.transform;

@@ -63,7 +63,7 @@ public class NinjaBallController : MonoBehaviour {
 		if(rebotina == false || ball_hitted == false) return;
 		NinjaBallController ball = col.GetComponent<NinjaBallController>();
 		if(ball != null) {
-			Vector3 dif = transform.position - ball.transform.position;
+			Vector3 dif = ball.transform.position - transform.position;
 			ball.ballHitted(dif.normalized * force.magnitude);
 		}
 	}

@@ -52,7 +52,7 @@ public class NinjaGameController : CGameController {
 		public float prob_grande=0;
 		public float prob_bomba=0;
 		public float prob_mina=0;
-		public float prob_comun=100;
+		public float prob_comun=0;
 	}
 
 	/// <summary>

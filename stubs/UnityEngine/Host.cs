@@ -145,8 +145,9 @@ namespace UnityEngine {
 		static Touch touch(Vector2 p, Vector2 d, TouchPhase phase) {
 			return new Touch { fingerId = 0, position = p, deltaPosition = d, deltaTime = frameTime, tapCount = 1, phase = phase };
 		}
-		// A touch that begins, stays for holdFrames, moves to `to` over moveFrames and ends there.
-		public static void Touch(Vector2 from, Vector2 to, int moveFrames, int holdFrames = 0) {
+		// A touch that begins, stays for holdFrames, moves to `to` over moveFrames and ends there
+		// (or is canceled there, as the device does when the system takes the screen).
+		public static void Touch(Vector2 from, Vector2 to, int moveFrames, int holdFrames = 0, TouchPhase end = TouchPhase.Ended) {
 			touch_frames.Enqueue(new[] { touch(from, Vector2.zero, TouchPhase.Began) });
 			for (int i = 0; i < holdFrames; i++) touch_frames.Enqueue(new[] { touch(from, Vector2.zero, TouchPhase.Stationary) });
 			Vector2 last = from;
@@ -155,7 +156,7 @@ namespace UnityEngine {
 				touch_frames.Enqueue(new[] { touch(p, p - last, TouchPhase.Moved) });
 				last = p;
 			}
-			touch_frames.Enqueue(new[] { touch(to, Vector2.zero, TouchPhase.Ended) });
+			touch_frames.Enqueue(new[] { touch(to, Vector2.zero, end) });
 		}
 		public static void Tap(Vector2 p) { Touch(p, p, 0); }
 		public static void Key(KeyCode k, int frames = 1) {

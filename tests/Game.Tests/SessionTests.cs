@@ -59,6 +59,13 @@ public class SessionTests {
 		start();
 		Assert.Equal("0", text("lbl_score"));
 
+		// A touch on the lane that the device cancels before it moves throws no ball.
+		Vector2 lane = Host.ScreenPoint(Host.Find("lanzamiento"));
+		Host.Touch(lane, lane, 0, 0, TouchPhase.Canceled);
+		Host.Step(3);
+		Assert.Equal("9", text("lbl_lives"));
+		Assert.Empty(Host.errors);
+
 		// A swipe launches the ball over the ramp into the hole it aims at; any hole but the marked one
 		// scores plain.
 		throwAt(CLib.findAll<SkeePuntos>().First(h => h != marked()));
