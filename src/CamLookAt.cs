@@ -45,7 +45,7 @@ public class CamLookAt : MonoBehaviour
 		if(chase_distance>0){
 			float dis=Vector3.Distance(target.transform.position,transform.position);
 			if(dis>chase_distance){
-				result=start_position+((target.transform.position-transform.position)*(dis-chase_distance));
+				result=start_position+((target.transform.position-transform.position).normalized*(dis-chase_distance));
 			}
 		}
 		return result;

@@ -91,7 +91,7 @@ public class HiddenAnimado : MonoBehaviour
     void changeTarget()
     {
         // Swaps with the first free spawn and frees the old one at the end of the list, so skulls
-        // rotate without sharing.
+        // rotate without sharing; with none free it hops in place.
         if (controller.spawns_libres.Count > 0)
         {
             Transform n = destination;
@@ -100,6 +100,7 @@ public class HiddenAnimado : MonoBehaviour
             controller.spawns_libres.RemoveAt(0);
             controller.spawns_libres.Add(n);
         }
+        else jump();
     }
 
 

@@ -12,7 +12,7 @@ public class RandomObject : MonoBehaviour {
         int child_count = transform.childCount;
         // Children are cleared first so repeated runs never stack copies.
         for (int i = 0; i < child_count; i++) {
-            DestroyImmediate(transform.GetChild(i).gameObject);
+            DestroyImmediate(transform.GetChild(0).gameObject);
         }
         if (srcs != null && srcs.Length > 0) {
             // Null or empty srcs just leaves the object empty.

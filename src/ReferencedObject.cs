@@ -12,7 +12,7 @@ public class ReferencedObject : MonoBehaviour {
         int child_count = transform.childCount;
         // Old children are removed first so each Awake leaves at most one copy.
         for (int i = 0; i < child_count; i++) {
-            DestroyImmediate(transform.GetChild(i).gameObject);
+            DestroyImmediate(transform.GetChild(0).gameObject);
         }
         if (reference_object != null) {
             GameObject added = (GameObject)Instantiate(reference_object);

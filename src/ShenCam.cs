@@ -60,7 +60,7 @@ public class ShenCam : MonoBehaviour {
 	//rota el tan rol a la izq o derecha
 	void rotateRol(float rot){
 		// Rolls around the line from the camera to the lookat target.
-		transform.Rotate (lookat.position - transform.position, rot/360f * 2 * Mathf.PI);
+		transform.Rotate (lookat.position - transform.position, rot);
 	}
 
 	void updateRol(float pos){

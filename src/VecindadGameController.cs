@@ -230,7 +230,7 @@ public class VecindadGameController : CGameController, MarkerAreaListener{
 		}
 		
 		//play std
-		player.playSound(backgroundbg[Random.Range(1, backgroundbg.Length)], gameObject);
+		player.playSound(backgroundbg[Random.Range(0, backgroundbg.Length)], gameObject);
 		
 		// Runs only after the tutorial coroutine, when there is one, has finished.
 		initGame();

@@ -53,6 +53,28 @@ public class HiddenTests {
 		Assert.Equal("{record}: 10", Host.Find("text_highscore").GetComponent<SpriteText>().text);
 	}
 
+	// Levels found one after another, up to the first that fills every spawn point: its skulls still hop.
+	[Fact]
+	public void SkullsHopWhenNoSpawnPointIsFree() {
+		start();
+		for (int i = 0; i < 200 && elements().Length < 32; i++) {
+			GameObject ok = elements().FirstOrDefault(g => g.name.StartsWith("ok"));
+			if (ok) tap(ok); else Host.Run(0.2f);
+		}
+		HiddenAnimado[] skulls = Object.FindObjectsOfType(typeof(HiddenAnimado)).Cast<HiddenAnimado>().ToArray();
+		Assert.Equal(10, skulls.Length);
+		float[] low = skulls.Select(s => s.transform.position.y).ToArray(), high = low.ToArray();
+		for (int f = 0; f < 90; f++) {
+			Host.Step(1);
+			for (int k = 0; k < skulls.Length; k++) {
+				low[k] = Mathf.Min(low[k], skulls[k].transform.position.y);
+				high[k] = Mathf.Max(high[k], skulls[k].transform.position.y);
+			}
+		}
+		Assert.All(high.Zip(low, (h, l) => h - l), d => Assert.InRange(d, 1f, 10f));
+		Assert.Empty(Host.errors);
+	}
+
 	[Fact]
 	public void PowerUpsTakenInTheRoom() {
 		start();

@@ -71,6 +71,19 @@ public class HubTests {
 	}
 
 	[Fact]
+	public void StartPlaysAnyOfTheAmbientSounds() {
+		Play.Boot();
+		ChavoGameData.info.addString("vecindad.first_load", "f");
+		bool first = false;
+		for (int i = 0; i < 30 && !first; i++) {
+			Host.LoadScene("vecindad");
+			first = Object.FindObjectOfType<VecindadGameController>().GetComponent<AudioSource>().clip.name == "ambiente0";
+		}
+		Assert.True(first);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
 	public void ZoneCameraBecomesTheGeneralOneAndLooksAtThePlayer() {
 		Play.Boot();
 		Host.LoadScene("baldio");
