@@ -176,8 +176,8 @@ public class BlancoController : MonoBehaviour {
 				}
 			}
 		} catch(System.Exception e) {
-			// pos-1 is the token that failed to parse.
-			Debug.Log(e.Message+"["+config+"]["+getP(pos-1)+"]["+line+"]");
+			// pos-1 is the token that failed to parse; the last one when arguments ran out.
+			Debug.Log(e.Message+"["+config+"]["+getP(Mathf.Min(pos,move_info.Length)-1)+"]["+line+"]");
 		}
 	}
 

@@ -9,8 +9,8 @@ public class CamZone : MonoBehaviour
     Camera icam;
 
     /// <summary>
-    /// Each call clones the camera again, disabled with its listener off, until enableCam turns it
-    /// on.
+    /// The first call clones the camera, disabled with its listener off, until enableCam turns it
+    /// on; later calls reuse the clone.
     /// </summary>
     public Camera getCamera(){
         if(cam==null){
@@ -19,7 +19,7 @@ public class CamZone : MonoBehaviour
                 UE.Debug.Log("cam area with no cam");
             }
         }
-        if(cam!=null){
+        if(cam!=null && icam==null){
             icam=(Camera)Camera.Instantiate(cam);
             icam.enabled=false;
             CLib.GetAddComponent<AudioListener>(icam.gameObject).enabled=false;

@@ -6,9 +6,11 @@ public class FixedRotate : MonoBehaviour {
 	public float y;
 	public float z;
 	private float last_time;
+	void OnEnable () {
+		last_time = Time.realtimeSinceStartup;
+	}
 	void Update () {
-		// Uses real time, so it keeps turning when timeScale is 0; on the first frame last_time is
-		// 0, so the step covers the time since startup.
+		// Uses real time, so it keeps turning when timeScale is 0.
 		float delta = Time.realtimeSinceStartup-last_time;
 		this.transform.Rotate(x*delta, y*delta, z*delta);
 		last_time = Time.realtimeSinceStartup;

@@ -145,7 +145,9 @@ public class HiddenGameController : CGameController {
 	}
 
 	public IEnumerator randomAmbient() {
-		while(timer_running) {
+		// Ends with its level, even when a slowed clock lets it sleep past the next level's start.
+		int level = current_level;
+		while(timer_running && level == current_level) {
 			float rand1 = Random.value;
 			float rand2 = Random.value;
 			float rand3 = Random.value;
@@ -285,7 +287,7 @@ public class HiddenGameController : CGameController {
 	Transform pick_object = null;
 
 	IEnumerator sendMurciela() {
-		yield return new WaitForSeconds(Random.Range(1, 2));
+		yield return new WaitForSeconds(Random.Range(1f, 2f));
 		murciela = (GameObject) Instantiate(murcielas[Random.Range(0,murcielas.Length)]);
 	}
 	
@@ -324,9 +326,7 @@ public class HiddenGameController : CGameController {
 			obj.gameObject.AddComponent<RandAnimPlay>();
 		}
 		
-		// Gives about 0.52 (π/6), but Rotate takes degrees, so the random turn stays within about
-		// half a degree either way.
-		float rot = 30f/180f*Mathf.PI;
+		float rot = 30f;
 		obj.transform.Rotate(Vector3.up, Random.Range(-rot, rot)); 
 		
 		GameObject efecto_sombra = (GameObject) Instantiate(sombra);

@@ -14,7 +14,7 @@ public class HiddenLight : MonoBehaviour {
 	public void startLight(float mv) {
 		Vector3 move = new Vector3(mv, 0, 0);
 		if(Random.Range(0, 100) < 50) move = new Vector3(0, 0, mv);
-		transform.Translate(-move);
+		transform.Translate(-move, Space.World);
 		iTween.MoveTo(gameObject, iTween.Hash(
 			"position", transform.position + (move*2),
 			"time", 1f,

@@ -37,6 +37,7 @@ public class HiddenMove : MonoBehaviour {
 	}
 
 	public void stop() {
+		StopAllCoroutines();
 		iTween.Stop(gameObject);
 	}
 

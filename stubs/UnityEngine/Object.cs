@@ -137,6 +137,7 @@ namespace UnityEngine {
 			Coroutine c = StartCoroutine(e);
 			return c;
 		}
+		public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; }
 	}
 
 	public class GameObject : Object {
