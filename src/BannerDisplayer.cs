@@ -58,6 +58,12 @@ public class BannerDisplayer : MonoBehaviour {
         displaying_banner = false;
     }
 
+    // A scene change destroys the displayer with its coroutines, so the turn is freed here.
+    void OnDestroy()
+    {
+        displaying_banner = false;
+    }
+
     public static void displayBanner(GameObject banner)
     {
         // Hidden until its turn so queued banners do not show at their final positions.

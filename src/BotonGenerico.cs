@@ -96,8 +96,8 @@ public class BotonGenerico : MonoBehaviour {
     public void setText(string txt)
     {
 
-        // Skips relayout when the text is unchanged; a pivot change alone is caught in Update.
-        if (txt != last_text)
+        // Skips relayout when neither the text nor the pivot has changed.
+        if (txt != last_text || pivot != last_pivot)
         {
 
             if (font)
@@ -115,6 +115,7 @@ public class BotonGenerico : MonoBehaviour {
                 tlabel.setText(txt);
                 SpriteBuilder sb = GetComponent<SpriteBuilder>();
                 sb.addChildFixedPivotWithMargin(tlabel, pivot, pivot, -1, fmargin);
+                fixScale(Vector3.one * font_scale);
 
             }
 
@@ -122,7 +123,6 @@ public class BotonGenerico : MonoBehaviour {
             last_text = txt;
             // Recorded so Update can detect pivot edits and re-run layout.
             last_pivot = pivot;
-            fixScale(Vector3.one * font_scale);
         }
     }
 

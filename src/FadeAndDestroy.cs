@@ -51,9 +51,9 @@ public class FadeAndDestroy: MonoBehaviour {
 			if(use_vertices_colors){
 				mm = this.GetComponent<MeshFilter>().mesh;
 				colors = mm.colors;
-				// Meshes without vertex colours get an array, zero-filled by C#, so only alpha is
-				// set.
-				if(colors==null){
+				// Meshes without vertex colours give an empty array; they get one zero-filled by C#,
+				// so only alpha is set.
+				if(colors==null || colors.Length==0){
 					colors = new Color[mm.vertexCount];
 				}
 			}

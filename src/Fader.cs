@@ -44,7 +44,7 @@ public class Fader:MonoBehaviour
 	public void setTexture(Texture tex)
 	{
 		last_texture = tex;
-        Material new_mat = new Material(this.renderer.material);
+        Material new_mat = this.renderer.material;
         if (last_texture!=null)
         {
             new_mat.mainTexture = tex;

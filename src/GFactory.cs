@@ -293,8 +293,8 @@ public class GFactory : MonoBehaviour
 			// layout rather than a half-moved one.
 			if (show) {
 				if (sprite_chavo) {
-					Destroy (sprite_chavo);
-					Destroy (logo_chavo);
+					Destroy (sprite_chavo.gameObject);
+					Destroy (logo_chavo.gameObject);
 					sprite_chavo = null;
 					logo_chavo = null;
 				}
@@ -405,12 +405,13 @@ public class GFactory : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each show instantiates a new banner without removing an earlier one, so only the latest is
-	/// tracked for hiding.
+	/// Each show replaces a banner still shown by an earlier one.
 	/// </summary>
 	public static void showSolapaScore (bool show, int score)
 	{
 		if (show) {
+			if (lsolapa_highscore)
+				Destroy (lsolapa_highscore);
 			lsolapa_highscore = (GameObject)Instantiate (solapa_highscore);
 			SpriteText text = CLib.findChildOfType<SpriteText> (lsolapa_highscore, "text_highscore");
 			// The text includes a "{record}" placeholder token ahead of the score.
@@ -437,6 +438,7 @@ public class GFactory : MonoBehaviour
 					"ignoretimescale", true			      )
 			               );
 			Destroy (lsolapa_highscore, 1);
+			lsolapa_highscore = null;
 		}
 	}
 	

@@ -8,14 +8,14 @@ public class GeneralInput : MonoBehaviour {
 	private Dictionary<int, GameObject> dict = new Dictionary<int, GameObject>();
 
 	/// <summary>
-	/// Sends SendMessage events to the object the finger was over on the previous call, then
-	/// records the object now under it.
+	/// Sends the began event to the object now under the finger and later events to the object it
+	/// was over on the previous call, then records the object now under it.
 	/// </summary>
 	void processTouch(Touch2 t){
 		if(cam == null)return;
 
-		// The indexer throws when this finger id has no entry yet.
-		var oldgo = dict[t.fingerId];  
+		GameObject oldgo;
+		dict.TryGetValue(t.fingerId, out oldgo);
 
 		if(t.phase == TouchPhase.Canceled){    
 			if(oldgo != null)oldgo.SendMessage("inputCancel", SendMessageOptions.DontRequireReceiver);
@@ -30,13 +30,13 @@ public class GeneralInput : MonoBehaviour {
 			var go = hit.transform.gameObject;
 		
 			if(t.phase == TouchPhase.Began){
-				oldgo.SendMessage("inputBegan", SendMessageOptions.DontRequireReceiver);
+				go.SendMessage("inputBegan", SendMessageOptions.DontRequireReceiver);
 			}else if(t.phase == TouchPhase.Moved){
-				oldgo.SendMessage("inputMoved", SendMessageOptions.DontRequireReceiver);
+				if(oldgo != null)oldgo.SendMessage("inputMoved", SendMessageOptions.DontRequireReceiver);
 			}else if(t.phase == TouchPhase.Stationary){
-				oldgo.SendMessage("inputStationary", SendMessageOptions.DontRequireReceiver);
+				if(oldgo != null)oldgo.SendMessage("inputStationary", SendMessageOptions.DontRequireReceiver);
 			}else if(t.phase == TouchPhase.Ended){
-				oldgo.SendMessage("inputEnded", SendMessageOptions.DontRequireReceiver);
+				if(oldgo != null)oldgo.SendMessage("inputEnded", SendMessageOptions.DontRequireReceiver);
 			}
 	
 			dict[t.fingerId] = go;

@@ -15,6 +15,7 @@ public class GlobalInputController : MonoBehaviour {
 		public InputListener g = null;
 		public float z = 0f;
 		public TouchPhase phase = TouchPhase.Canceled;
+		public bool in_game = false;
 	}
 	private bool checkgui_layer = true;
 	private bool checkgame_layer = true;
@@ -74,7 +75,7 @@ public class GlobalInputController : MonoBehaviour {
 	/// Returns true when a listener took the touch. g and z are copied into state at the end, so a
 	/// grabbed listener keeps receiving drags even when the pointer leaves it.
 	/// </summary>
-	bool processInput(Touch2 touch, InputState state, Vector3 input_position, TouchPhase phase, Camera cam, bool use_plane, Plane p){
+	bool processInput(Touch2 touch, InputState state, Vector3 input_position, TouchPhase phase, Camera cam, bool use_plane, Plane p, LayerMask layer){
 		bool res = false;
 		InputListener g = state.g;
 		float z = state.z;
@@ -84,7 +85,7 @@ public class GlobalInputController : MonoBehaviour {
 		var ray = cam.ScreenPointToRay(input_position);
 		if(phase == TouchPhase.Began){ 
 			RaycastHit hit = new RaycastHit();
-			if(Physics.Raycast(ray, out hit, Mathf.Infinity, iguilayer)){
+			if(Physics.Raycast(ray, out hit, Mathf.Infinity, layer)){
 				g = hit.transform.GetComponent<InputListener>();
 				if(g != null){
 					z = hit.distance;
@@ -102,7 +103,7 @@ public class GlobalInputController : MonoBehaviour {
 				res = true;
 			}else{
 				RaycastHit hit = new RaycastHit();
-				if(Physics.Raycast(ray, out hit, Mathf.Infinity, iguilayer)){
+				if(Physics.Raycast(ray, out hit, Mathf.Infinity, layer)){
 					var t = hit.transform.GetComponent<InputListener>();
 					if(t != null && !t.needs_click){
 						g = t; z = hit.distance;
@@ -122,17 +123,17 @@ public class GlobalInputController : MonoBehaviour {
 
 		bool found = false;
 
-		if(checkgui_layer){
+		// A listener grabbed by the game pass is left to it, with its camera and plane.
+		if(checkgui_layer && !state.in_game){
 			// The sprite camera never uses the moving plane.
-			found = processInput(touch, state, input_position, phase, spritecam, false, moving_plane);
+			found = processInput(touch, state, input_position, phase, spritecam, false, moving_plane, iguilayer);
 		}
 		//place in if statement in order to have gui sit on top of game objects
 		if(found)return;
 
 		if(checkgame_layer){
-		  	// Shares the same state as the gui pass, so a listener grabbed here is also the one
-		  	// dragged on later frames.
-		  	processInput(touch, state, input_position, phase, CameraManager.obj ().current, use_plane, moving_plane); 
+		  	processInput(touch, state, input_position, phase, CameraManager.obj ().current, use_plane, moving_plane, igamelayer); 
+		  	state.in_game = state.g != null;
 		}
 	}
 

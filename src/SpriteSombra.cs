@@ -7,7 +7,7 @@ public class SpriteSombra : MonoBehaviour
     SpriteBuilder p;
     SpriteBuilder s;
     Vector3 offset = new Vector3(0, -1, 1);
-    int plast_frame;
+    int plast_frame = -1;
 
     // Use this for initialization
     void Start()
@@ -32,11 +32,11 @@ public class SpriteSombra : MonoBehaviour
 
 
         int force_sprite_frame = p.last_frame;
-        // plast_frame is never assigned here, so the frame is copied whenever the parent's frame
-        // is non-negative and differs from zero.
+        // Copies the parent's frame once each time it changes.
         if (force_sprite_frame != plast_frame && force_sprite_frame >= 0)
         {
             s.setFrame(force_sprite_frame);
+            plast_frame = force_sprite_frame;
         }
 
     }

@@ -4,9 +4,9 @@
 internal class fadersprite : SpriteLoader {
  private int[] get_params = new int[]{3};
  /// <summary>
- /// Each rect is x, y, width, height; the second frame is 124 wide but sized 120.
+ /// Each rect is x, y, width, height.
  /// </summary>
- private int[][] get_rects = new int[][]{new int[]{4, 4, 120, 120},new int[]{132, 4, 124, 120},new int[]{132, 132, 120, 120},new int[]{4, 132, 120, 120}};
+ private int[][] get_rects = new int[][]{new int[]{4, 4, 120, 120},new int[]{132, 4, 120, 120},new int[]{132, 132, 120, 120},new int[]{4, 132, 120, 120}};
  /// <summary>
  /// Frame i uses rect i.
  /// </summary>

@@ -59,8 +59,8 @@ public class Talkie : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Builds the dialogue box once, lazily, then reuses it. Hiding before the first show would
-	/// dereference a null box.
+	/// Builds the dialogue box once, lazily, then reuses it. Hiding before the first show does
+	/// nothing.
 	/// </summary>
 	static private SpriteBuilder talk_area(bool show,string name){
 		lock(lockobj){
@@ -99,7 +99,7 @@ public class Talkie : MonoBehaviour {
 				}
 				talkarea_text.setAlpha(1f);
 				talkarea.fixedFade(0.7f,0.2f);
-			}else{
+			}else if(talkarea!=null){
 				talkarea.fixedFade(0,0.2f);
 				talkarea_text.fixedFade(0,0.2f);
 				talkarea_name.fixedFade(0,0.2f);
@@ -335,8 +335,8 @@ public class Talkie : MonoBehaviour {
 				}
 			}
 		}
-		// solapa_shown is never reset, so later dialogues also hide the score panel at their end.
 		if(solapa_shown){
+			solapa_shown=false;
 			GFactory.showSolapaScore(false,0);
 		}
 	}

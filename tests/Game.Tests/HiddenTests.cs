@@ -53,6 +53,24 @@ public class HiddenTests {
 		Assert.Equal("{record}: 10", Host.Find("text_highscore").GetComponent<SpriteText>().text);
 	}
 
+	// A new record's banner; the game played again before it has gone, the next record shows its own.
+	[Fact]
+	public void NewRecordBannerAfterReplayingWhileOneShows() {
+		start();
+		tap(Host.Find("elements/ok0"));
+		Host.Run(1.5f);
+		Host.Run(seconds() + 1f);
+		Assert.Equal("{new_record}: 10", Host.Find("solapa_newhighscore").GetComponentInChildren<SpriteText>().text);
+
+		Host.Run(1f);
+		Host.Tap(Host.ScreenPoint(CLib.findChild(Host.Find("resultados"), "otravez", true)));
+		for (int i = 0; i < 20 && !Object.FindObjectOfType<HiddenGameController>().game_running; i++) { Host.Run(1f); Host.Tap(new Vector2(2, 318)); }
+		Host.Step(2);
+		for (int i = 0; i < 2; i++) { tap(Host.Find("elements/ok0")); Host.Run(1.5f); }
+		Host.Run(seconds() + 1f);
+		Assert.Equal("{new_record}: 20", Host.Find("solapa_newhighscore").GetComponentInChildren<SpriteText>().text);
+	}
+
 	[Fact]
 	public void PowerUpsTakenInTheRoom() {
 		start();

@@ -104,6 +104,18 @@ public class TitleTests {
 	}
 
 	[Fact]
+	public void BackFromThePlayMenuShowsTheTitleOnce() {
+		Play.Boot();
+		Host.LoadScene("splash");
+		menu();
+		Host.Key(KeyCode.Escape);
+		Host.Run(2f);
+		Assert.Equal("Toca para empezar", title());
+		Assert.Single(Host.Objects(), g => g.name == "sprite_chavo");
+		Assert.Single(Host.Objects(), g => g.name == "logo_chavo");
+	}
+
+	[Fact]
 	public void FlowRefusesUnknownEventsFallsBackToDefaultAndPopsBack() {
 		Play.Boot();
 		Host.LoadScene("splash");
