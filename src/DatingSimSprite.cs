@@ -12,7 +12,7 @@ public class DatingSimSprite : MonoBehaviour {
 		float w = Screen.width;
 		float h = Screen.height;
 		float real_ratio = h / w;
-		float ratio_adjust = (float)600f / 900f;
+		float ratio_adjust = 600f / 900f;
 		// Only screens wider than 3:2 shrink, since h / w < 600 / 900.
 		if (real_ratio < ratio_adjust) {
 			// At 1920x1080, 0.5625 gives 1 - (0.6667 - 0.5625) * 1.75 = 0.818.

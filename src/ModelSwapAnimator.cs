@@ -62,8 +62,7 @@ public class ModelSwapAnimator : MonoBehaviour {
 		if(frame!=null && frame.frame && frame.frame.renderer) {
 
 			// Bottom of the visible frame: centre minus half the bounds height.
-			Vector3 pos=getCenter()-new Vector3(0,frame.frame.renderer.bounds.size.y/2.0f,0);
-			return pos;
+			return getCenter()-new Vector3(0,frame.frame.renderer.bounds.size.y/2.0f,0);
 		} else {
 			return transform.position;
 		}
