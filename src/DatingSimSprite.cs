@@ -16,8 +16,8 @@ public class DatingSimSprite : MonoBehaviour {
 		// Only screens wider than 3:2 shrink, since h / w < 600 / 900.
 		if (real_ratio < ratio_adjust) {
 			// At 1920x1080, 0.5625 gives 1 - (0.6667 - 0.5625) * 1.75 = 0.818.
-			float move_me = 1f - (ratio_adjust - real_ratio) * 1.75f;
-			this.transform.localScale = local_scale * move_me;
+			float scale = 1f - (ratio_adjust - real_ratio) * 1.75f;
+			this.transform.localScale = local_scale * scale;
 		}
 	}
 }

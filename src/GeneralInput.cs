@@ -5,7 +5,7 @@ public class GeneralInput : MonoBehaviour {
 
 	public LayerMask mask = 0;
 	private Camera cam;
-	private Dictionary<int, GameObject> dict = new Dictionary<int, GameObject>();
+	private Dictionary<int, GameObject> hit_objects = new Dictionary<int, GameObject>();
 
 	/// <summary>
 	/// Sends the began event to the object now under the finger and later events to the object it
@@ -15,7 +15,7 @@ public class GeneralInput : MonoBehaviour {
 		if(cam == null)return;
 
 		GameObject oldgo;
-		dict.TryGetValue(t.fingerId, out oldgo);
+		hit_objects.TryGetValue(t.fingerId, out oldgo);
 
 		if(t.phase == TouchPhase.Canceled){    
 			if(oldgo != null)oldgo.SendMessage("inputCancel", SendMessageOptions.DontRequireReceiver);
@@ -39,7 +39,7 @@ public class GeneralInput : MonoBehaviour {
 				if(oldgo != null)oldgo.SendMessage("inputEnded", SendMessageOptions.DontRequireReceiver);
 			}
 	
-			dict[t.fingerId] = go;
+			hit_objects[t.fingerId] = go;
 	}
 	}   
 }

@@ -134,7 +134,7 @@ SpriteFrame setTextMesh(string txt)
 
 	int cnt=0;
 	int len=txt.Length;
-	int texth=1;
+	int lines=1;
 
 	// First pass counts only glyphs found in the alphabet so the mesh arrays can be sized exactly.
 	// '#' starts a new line, and '|' skips the set digit that follows it.
@@ -149,21 +149,21 @@ SpriteFrame setTextMesh(string txt)
 		}
 		else
 		{
-			if(ch=='#')texth++;
+			if(ch=='#')lines++;
 			if(ch=='|')i++;
 			
 			}
 	}
 	
 	// Each glyph is one quad: 4 vertices and 2 triangles, which is 6 indices.
-	int quads=cnt*4;
-	int vertex=cnt*6;
+	int vertices=cnt*4;
+	int indices=cnt*6;
 	
-	s.vertex=new Vector3[quads];
-	s.normals=new Vector3[quads];
-	s.uv=new Vector2[quads];
-	s.colors=new Color[quads];
-	s.triangles=new int[vertex];
+	s.vertex=new Vector3[vertices];
+	s.normals=new Vector3[vertices];
+	s.uv=new Vector2[vertices];
+	s.colors=new Color[vertices];
+	s.triangles=new int[indices];
 	
 		
 	Vector3 norm=new Vector3(0,0,-1);
@@ -174,8 +174,8 @@ SpriteFrame setTextMesh(string txt)
 	
 	// Total text height is line count times line_height; the pivot shifts the first line's top by
 	// part of it.
-	float th2=(float)texth*line_height;
-	float cth=-CLib.pivotH(text_pivot,th2);
+	float text_height=(float)lines*line_height;
+	float cth=-CLib.pivotH(text_pivot,text_height);
 		setCartonictoSet(cartoncito_offset_y_position);
 		
 	for(;i2<len;i2++)

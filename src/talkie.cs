@@ -313,13 +313,13 @@ public class Talkie : MonoBehaviour {
 	/// </summary>
 	static public IEnumerator playTalkieMiddle(MonoBehaviour mono,string path, string talk){
 		int state=0;
-		int ref1=0;
+		int start=0;
 		for(int c=0;(talk!=null && c<talk.Length);c++){
 			if(talk[c]=='['){
-				state=1;ref1=c+1;
+				state=1;start=c+1;
 			}
 			if(talk[c]==']' && state==1){
-				string data=talk.Substring(ref1,c-ref1);
+				string data=talk.Substring(start,c-start);
 				yield return mono.StartCoroutine(talkieProcessBrackets(mono,data));
 				state=0;
 				// A jump replaces the whole script with the text at path+label and restarts
