@@ -324,7 +324,7 @@ public class CGameController : CGUIListener
 		}
 
 		if ( play_tutorial && firstTutorial() ) {
-			yield return StartCoroutine( Talkie.playTakie( this, Application.loadedLevelName ) );
+			yield return StartCoroutine( Talkie.playTalkie( this, Application.loadedLevelName ) );
 		}
 		
 		yield return StartCoroutine( gameStarted() );

@@ -24,7 +24,7 @@ private int last_cartoncito_offset_y_position=0;
 private int last_text_pivot;
 
 private int last_set=0;
-private int total_cartonicto_offsety=0;
+private int total_cartoncito_offsety=0;
 private string lasttext;
 
 private Color last_color=Color.white;
@@ -83,14 +83,14 @@ void Update()
 /// cartoncito_offset_y times the set; for example, an offset of 45 with set 2 reads glyphs 90
 /// pixels lower in the atlas.
 /// </summary>
-public void setCartonictoSet(int set)
+public void setCartoncitoSet(int set)
 {
 		if(set==9)
 		{
 			set=last_set;
 		}
 		last_set=cartoncito_offset_y_position;
-		total_cartonicto_offsety=cartoncito_offset_y*set;
+		total_cartoncito_offsety=cartoncito_offset_y*set;
 		cartoncito_offset_y_position=set;
 }
 
@@ -176,7 +176,7 @@ SpriteFrame setTextMesh(string txt)
 	// part of it.
 	float text_height=(float)lines*line_height;
 	float cth=-CLib.pivotH(text_pivot,text_height);
-		setCartonictoSet(cartoncito_offset_y_position);
+		setCartoncitoSet(cartoncito_offset_y_position);
 		
 	for(;i2<len;i2++)
 	{
@@ -230,7 +230,7 @@ SpriteFrame setTextMesh(string txt)
 			{
 				i++;
 				// The digit after '|' picks the atlas set, as its ASCII code minus 48.
-				setCartonictoSet(txt[i]-48);
+				setCartoncitoSet(txt[i]-48);
 			}
 			else
 			{
@@ -281,11 +281,11 @@ SpriteFrame setTextMesh(string txt)
 			float xo1=rect[0]/tw;
 			// V is flipped (1 minus) because atlas rects are measured from the top while UVs start
 			// at the bottom.
-			float yo1=1-((float)(rect[1]+total_cartonicto_offsety))/th;
+			float yo1=1-((float)(rect[1]+total_cartoncito_offsety))/th;
 			
 			float xo2=(float)(rect[0]+rect[2])/tw;
 			
-			float yo2=1-((float)(rect[1]+total_cartonicto_offsety+rect[3]))/th;
+			float yo2=1-((float)(rect[1]+total_cartoncito_offsety+rect[3]))/th;
 			
 			s.uv[tcs]=new Vector2(xo1,yo1);
 			s.uv[tcs+1]=new Vector2(xo2,yo1);

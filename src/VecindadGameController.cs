@@ -197,7 +197,7 @@ public class VecindadGameController : CGameController, MarkerAreaListener{
 	
 	IEnumerator startTutorial(){
 		yield return new WaitForSeconds(2);
-		yield return StartCoroutine(Talkie.playTakie(this, "vecindad"));
+		yield return StartCoroutine(Talkie.playTalkie(this, "vecindad"));
 	}
 	
 	public GameObject getPersonaje(){

@@ -356,7 +356,7 @@ public class Talkie : MonoBehaviour {
 	/// A missing text is only logged; the start and end steps still run, pausing and resuming the
 	/// game.
 	/// </summary>
-	static public IEnumerator playTakie(MonoBehaviour mono,string nombre){
+	static public IEnumerator playTalkie(MonoBehaviour mono,string nombre){
 		string talk=Language.lang.getTextString(nombre);
 		if(talk==null){
 			Debug.Log("not found: "+nombre);
