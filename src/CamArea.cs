@@ -38,8 +38,7 @@ public class CamArea : MonoBehaviour
     void  OnTriggerStay (Collider col){
         if(!activated){
             Vector3 dis=this.transform.position - col.transform.position;
-            float sqrMagnitude = dis.sqrMagnitude;
-            if(sqrMagnitude<colradio_enter){
+            if(dis.sqrMagnitude<colradio_enter){
                 ctrl.enableCam(cam);
                 activated=true;
             }

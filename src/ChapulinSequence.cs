@@ -12,9 +12,8 @@ public class ChapulinSequence : MonoBehaviour {
     }
 
     void Start() {
-        int child_count = transform.childCount;
         // Skips generation when children already exist, so a level prepared in the scene is kept.
-        if (child_count == 0) {
+        if (transform.childCount == 0) {
             GameObject added = (GameObject)Instantiate(primero);
             added.transform.parent = transform;
             // Every piece is spaced by the width of the first piece; pieces of a different width

@@ -159,9 +159,7 @@ public class VecindadGameController : CGameController, MarkerAreaListener{
 		{
 			personaje.GetComponentInChildren<InputControllerFollowMouse>().look(area.turntable.transform.position);
 			
-			float rot = CLib.angleY(personaje.transform.position - area.turntable.transform.position);
-			
-			area.turntable.lookat_angle_temp = rot;
+			area.turntable.lookat_angle_temp = CLib.angleY(personaje.transform.position - area.turntable.transform.position);
 			area.turntable.in_area = true;
 		}
 		
@@ -169,9 +167,7 @@ public class VecindadGameController : CGameController, MarkerAreaListener{
 		{
 			personaje.GetComponentInChildren<InputControllerFollowMouse>().look(area.turntableunity.transform.position);
 			
-			float rot2 = CLib.angleY(personaje.transform.position - area.turntableunity.transform.position);
-			
-			area.turntableunity.lookat_angle_temp = rot2;
+			area.turntableunity.lookat_angle_temp = CLib.angleY(personaje.transform.position - area.turntableunity.transform.position);
 			area.turntableunity.in_area = true;
 		}
 		// The latest action area with a spawn becomes the spawn point for the next load.
