@@ -388,7 +388,7 @@ public class NinjaGameController : CGameController {
 		yield return new   WaitForSeconds(0.7f);
 		spr = (SpriteText)Instantiate(label_getset);
 		spr.setText("{ya}");
-		player.playSound("clips/ninja/pitidoinicial",(GameObject)null);
+		player.playSound("clips/ninja/pitidoinicial",null);
 	}
 
 	private void initGameObjects(){
@@ -411,7 +411,7 @@ public class NinjaGameController : CGameController {
 
 	private IEnumerator fireGameOver(){
 		
-		player.playSound("clips/ninja/pitidofinal",(GameObject)null);
+		player.playSound("clips/ninja/pitidofinal",null);
 		yield return new WaitForSeconds(1.5f);
 		
 		gameOver ();
