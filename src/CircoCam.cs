@@ -21,7 +21,7 @@ public class CircoCam : MonoBehaviour {
     {
         player = GameObject.FindWithTag("Player");
         start_z = transform.position.z;
-        cplayer = player.GetComponentInChildren<CircoPlayerController>(); ;
+        cplayer = player.GetComponentInChildren<CircoPlayerController>();
         // The left-facing offset mirrors the normal offset on x, so the camera leads the player in
         // the direction it faces.
         offset_normal_left = offset_normal;

@@ -1,9 +1,6 @@
 using UnityEngine;
 
 public class Encendedor : MonoBehaviour {
-    public Encendedor() {
-    }
-
     /// <summary>
     /// Lights anything that enters; a can entering also reports an achievement.
     /// </summary>
