@@ -9,9 +9,9 @@ public class CircoLineController : MonoBehaviour
 
     void handleTouch(Vector2 touch, Touch info)
     {
-        var worldTouch = Camera.main.ScreenToViewportPoint(new Vector3(touch.x, touch.y, 0f));
+        var viewportTouch = Camera.main.ScreenToViewportPoint(new Vector3(touch.x, touch.y, 0f));
         if (event_handler != null)
-            event_handler(touch, worldTouch, info);
+            event_handler(touch, viewportTouch, info);
     }
     Vector2 mousePos(Vector3 mouse)
     {
