@@ -52,8 +52,8 @@ public class NinjaCharController : InputReceiver {
 		SpriteBuilder sb = GetComponent<SpriteBuilder>();
 		sb.callFadeFromColor(Color.blue,1);
 		GameObject playsound = new GameObject("playsound");
-		SoundPlayer s_t = playsound.GetAddComponent<SoundPlayer>();
-		s_t.playSound("clips/general/bullettime",true);
+		SoundPlayer sound = playsound.GetAddComponent<SoundPlayer>();
+		sound.playSound("clips/general/bullettime",true);
 		// Real-time waits are used because Time.timeScale is lowered here; scaled waits would
 		// stretch the 5 seconds to 12.5.
 		yield return StartCoroutine(CLib.waitReal(0.5f));

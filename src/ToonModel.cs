@@ -20,8 +20,8 @@ public class ToonModel : MonoBehaviour {
 		BoxCollider phys = GetComponent<BoxCollider>();
 		// Colliders grow about as much as the outline, so hits match what is seen.
 		if(phys)phys.size*=1.16F;
-		SphereCollider phys2 = GetComponent<SphereCollider>();
-		if(phys2)phys2.radius*=1.08F;
+		SphereCollider sphere = GetComponent<SphereCollider>();
+		if(sphere)sphere.radius*=1.08F;
 		this.outline = toonoutline;
 	}
 	private void initAnimation(){
