@@ -23,9 +23,9 @@ public class CamArea : MonoBehaviour
     void  Start (){
         getCamera();
         ctrl=CameraManager.obj();
-        SphereCollider sd=this.GetComponent<SphereCollider>();
-        if(sd){
-            colradio=sd.radius;
+        SphereCollider sphere=this.GetComponent<SphereCollider>();
+        if(sphere){
+            colradio=sphere.radius;
             // Squared so it compares with sqrMagnitude without a square root; 0.75 of the squared
             // radius is about 87% of the radius. E.g. radius 4 gives 12.
             colradio_enter=colradio * colradio*0.75f;
