@@ -278,17 +278,17 @@ public class NinjaGameController : CGameController {
 	Vector3 getRandomPoint(Renderer[] pwalls, int wall_position){
 		Renderer wall = pwalls[wall_position];
 		Vector3 position = wall.transform.position;
-		Vector3 ramdon = CLib.randomVector(wall.bounds);
+		Vector3 point = CLib.randomVector(wall.bounds);
 		if (wall.name == "walld") {
-			ramdon.x  = position.x;
+			point.x  = position.x;
 		}else if(wall.name == "walli"){
-			ramdon.x = position.x;
+			point.x = position.x;
 		}else if(wall.name == "wallt"){
-			ramdon.z = position.z;
+			point.z = position.z;
 		}else if(wall.name == "wallb"){
-			ramdon.z = position.z;
+			point.z = position.z;
 		}
-		return ramdon;
+		return point;
 	}
 
 	/// <summary>
