@@ -23,9 +23,9 @@ public class CamArea : MonoBehaviour
     void  Start (){
         getCamera();
         ctrl=CameraManager.obj();
-        SphereCollider sd=this.GetComponent<SphereCollider>();
-        if(sd){
-            colradio=sd.radius;
+        SphereCollider sphere=this.GetComponent<SphereCollider>();
+        if(sphere){
+            colradio=sphere.radius;
             // Squared so it compares with sqrMagnitude without a square root; 0.75 of the squared
             // radius is about 87% of the radius. E.g. radius 4 gives 12.
             colradio_enter=colradio * colradio*0.75f;
@@ -38,8 +38,7 @@ public class CamArea : MonoBehaviour
     void  OnTriggerStay (Collider col){
         if(!activated){
             Vector3 dis=this.transform.position - col.transform.position;
-            float sqrMagnitude = dis.sqrMagnitude;
-            if(sqrMagnitude<colradio_enter){
+            if(dis.sqrMagnitude<colradio_enter){
                 ctrl.enableCam(cam);
                 activated=true;
             }
