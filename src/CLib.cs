@@ -55,7 +55,7 @@ public class CLib : MonoBehaviour {
 	}
 	
 	public static void DestroyComponent<T>(GameObject obj) where T : Component {
-		T comp=(T)obj.GetComponent<T>();
+		T comp=obj.GetComponent<T>();
 		if(comp) {
 			GameObject.Destroy(comp);
 		}
@@ -71,7 +71,7 @@ public class CLib : MonoBehaviour {
 		UnityEngine.Object[] objs= GameObject.FindObjectsOfType(typeof(T));
 		foreach (T obj in objs) {
 			if(obj.gameObject.name==name) {
-				return (T)obj;
+				return obj;
 			}
 		}
 		return null;
@@ -117,10 +117,10 @@ public class CLib : MonoBehaviour {
 	}
 
 	public static T findChildOfType<T>(GameObject src, string name) where T : Component {
-		T[] arr=(T[])src.GetComponentsInChildren<T>();
+		T[] arr=src.GetComponentsInChildren<T>();
 		for(int i=0; i<arr.Length; i++) {
 			if(arr[i].name==name) {
-				return (T)arr[i];
+				return arr[i];
 			}	
 		}
 		return null;
@@ -205,9 +205,9 @@ public class CLib : MonoBehaviour {
 	}
 
 	public static void buildBoxCollider(GameObject obj, float add_x, float add_y, float add_z) {
-		BoxCollider bc=(BoxCollider)obj.GetComponent<BoxCollider>();
+		BoxCollider bc=obj.GetComponent<BoxCollider>();
 		if(!bc) {
-			bc=(BoxCollider)obj.AddComponent<BoxCollider>();
+			bc=obj.AddComponent<BoxCollider>();
 			Vector3 size=bc.size;
 			size.x+=add_x;
 			size.y+=add_y;
@@ -221,9 +221,9 @@ public class CLib : MonoBehaviour {
 
 	public static T GetAddComponent<T>(GameObject gobj) where T : Component 
 	{
-		T comp=(T)gobj.GetComponent<T>();	
+		T comp=gobj.GetComponent<T>();	
 		if(comp==null) {
-			comp=(T)gobj.AddComponent<T>();
+			comp=gobj.AddComponent<T>();
 		}
 		return comp;
 	}
@@ -245,7 +245,7 @@ public class CLib : MonoBehaviour {
 			GameObject cacheobj=(GameObject)cache[path];
 			return cacheobj.GetComponent<T>();
 		} else {
-			GameObject obj=(GameObject)load<GameObject>(path); 
+			GameObject obj=load<GameObject>(path); 
 			if(obj==null) {
 				return null;
 			}
@@ -268,7 +268,7 @@ public class CLib : MonoBehaviour {
 	}
 
 	public static T instantiate<T>(T src,string name) where T : Component {
-		T inst=(T)(UnityEngine.Object)GameObject.Instantiate(src);
+		T inst=(T)GameObject.Instantiate(src);
 		inst.name=name;
 		return inst;
 	}
@@ -460,7 +460,7 @@ public class CLib : MonoBehaviour {
 	public static string formatTime(float secs, bool include_milis) {
 		int intv_secs=(int)secs;
 		// Minutes are not wrapped into hours; 3700 s gives "61:40".
-		int mins=((int)intv_secs)/60;
+		int mins=intv_secs/60;
 		int sec=intv_secs%60;
 		// Hundredths of a second, e.g. 65.37 s with include_milis gives "01:05:37".
 		int milis=((int)((secs%1f)*100f));
@@ -974,7 +974,7 @@ public class CLib : MonoBehaviour {
 	}
 	
 	public static Vector3 gameObjectCenter(Transform obj) {
-		return CLib.gameObjectBounds((Transform)obj).center;
+		return CLib.gameObjectBounds(obj).center;
 	}
 	
 	
@@ -990,7 +990,7 @@ public class CLib : MonoBehaviour {
 		// The pivot maths takes the bounds as they are before the move. An object with no
 		// renderers has zero extents and a centre at the origin.
 		Bounds b=CLib.gameObjectBounds(obj.transform);
-		Vector3 ex=(Vector3)b.extents;
+		Vector3 ex=b.extents;
 		//get the center of this pivot from the object's coordinate system
 		Vector3 offs=new Vector3(
 				(pivot_xy==1 || pivot_xy==4 || pivot_xy==7) ? (ex.x) : 
@@ -1008,7 +1008,7 @@ public class CLib : MonoBehaviour {
 		// Moves the object so its bounds centre lands on position, then shifts by offs so the
 		// chosen pivot point lands there. Example: extents.x=2 and pivot_xy 1 give offs.x=+2, so
 		// the centre ends 2 units right of position and the left edge sits on it.
-		obj.transform.position=position-((Vector3)(b.center-obj.transform.position))+offs;
+		obj.transform.position=position-(b.center-obj.transform.position)+offs;
 	}
 	
 	public static T[] mergeList<T>(T[] l1, T[] l2) {
