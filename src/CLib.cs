@@ -288,8 +288,7 @@ public class CLib : MonoBehaviour {
 	//VECTORS
 
 	public static float angleY(Vector3 dir) {
-		float Y=Mathf.Atan2(dir.x, dir.z)*Mathf.Rad2Deg;
-		return Y;
+		return Mathf.Atan2(dir.x, dir.z)*Mathf.Rad2Deg;
 	}
 
 	public static Vector3 fromAngleY(float angle) {
@@ -663,8 +662,7 @@ public class CLib : MonoBehaviour {
 	}
 
 	public static Color buildColor(int r, int g, int b, int a) {
-		Color c=new Color(((float)r)/255f, ((float)g)/255f, ((float)b)/255f, ((float)a)/255f);
-		return c;	
+		return new Color(((float)r)/255f, ((float)g)/255f, ((float)b)/255f, ((float)a)/255f);
 	}
 
 	public static Color buildColor(int r, int g, int b) {
@@ -674,8 +672,7 @@ public class CLib : MonoBehaviour {
 	public static Color buildColor(int c) {
 		// Reads 0xRRGGBB; alpha stays 1 and anything above bit 23 is ignored. Example: 0xFF8000
 		// gives (1, 0.5, 0).
-		Color cc=new Color((((float)((c>>16)&0xFF))/255f), (((float)((c>>8)&0xFF))/255f), (((float)((c)&0xFF))/255f));
-		return cc;
+		return new Color((((float)((c>>16)&0xFF))/255f), (((float)((c>>8)&0xFF))/255f), (((float)((c)&0xFF))/255f));
 	}
 
 	public static void addExplosion(Vector3 position, float strength, float radius, float upwards_modifier) {
@@ -907,8 +904,7 @@ public class CLib : MonoBehaviour {
 	//HIGH QUALITY DETECION
 	
 	public static bool lowEndDevice() {
-		bool low_end=false;
-		return low_end;
+		return false;
 	}
 
 	//EDITOR
