@@ -182,7 +182,7 @@ public class CGameController : CGUIListener
 	}
 
 	private static CGameController ctrl = null;
-	private static object clock = new object();
+	private static object ctrl_lock = new object();
 
 	protected void initGame() {
 		// RESET
@@ -585,7 +585,7 @@ public class CGameController : CGUIListener
 	
 	public static T find<T>() where T : CGameController {
 		if ( ctrl == null ) {
-			lock( clock ) {
+			lock( ctrl_lock ) {
 				if ( ctrl == null )
 					ctrl = (CGameController) CLib.findOne<T>();
 			}
