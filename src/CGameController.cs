@@ -587,7 +587,7 @@ public class CGameController : CGUIListener
 		if ( ctrl == null ) {
 			lock( ctrl_lock ) {
 				if ( ctrl == null )
-					ctrl = (CGameController) CLib.findOne<T>();
+					ctrl = CLib.findOne<T>();
 			}
 		}
 		return (T) ctrl;
