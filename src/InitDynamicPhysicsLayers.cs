@@ -19,9 +19,9 @@ public class InitDynamicPhysicsLayers: MonoBehaviour {
 			rlayers[a] = LayerMask.NameToLayer(layers[a]);
 		}
 		
-		Hashtable tn = new Hashtable();
+		Hashtable name_index = new Hashtable();
 		for(int a=0;a<names.Length;a++){
-			tn.Add(names[a], a);
+			name_index.Add(names[a], a);
 		}
 		for(int a=0;a<rlayers.Length;a++){
 			for(int b=0;b<rlayers.Length;b++){
@@ -32,8 +32,8 @@ public class InitDynamicPhysicsLayers: MonoBehaviour {
 		for(int a=0;a<pairs.Length;a++){
 			// Each pair is "nameA,nameB" with names from names; the index of a name picks the
 			// layer at the same index. Collisions between the two are turned back on.
-			String[] az = pairs[a].Split(new char[]{','});
-			Physics.IgnoreLayerCollision(rlayers[(int)tn[az[0]]], rlayers[(int) tn[az[1]]], false);
+			String[] pair = pairs[a].Split(new char[]{','});
+			Physics.IgnoreLayerCollision(rlayers[(int)name_index[pair[0]]], rlayers[(int) name_index[pair[1]]], false);
 		}
 	}
 }
