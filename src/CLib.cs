@@ -919,7 +919,7 @@ public class CLib : MonoBehaviour {
 		Handheld.Vibrate();	
 	}
 
-	public static void DisableAnimation() {
+	public static void DisableAutorotation() {
 		Screen.autorotateToLandscapeLeft=false;
 		Screen.autorotateToLandscapeRight=false;
 		Screen.autorotateToPortrait=false;
