@@ -177,9 +177,8 @@ public static class ChavoGameData {
 		// nothing.
 		if ( "0".Equals( info.getString( "achievements." + id, "0" ) ) ) {
 			info.addString( "achievements." + id, "1" );
-			string key = id;
 			// The platform key falls back to the plain id when no mapping is configured.
-			key = FlowController.obj.getRootValue( "achievements_ids_android.a" + id, id );
+			string key = FlowController.obj.getRootValue( "achievements_ids_android.a" + id, id );
 			Debug.Log ("fired ac: " + id + ":" + key);
 			SocialLib.achievementUnlock( key );
 		}
