@@ -83,9 +83,9 @@ public class BlancoController : MonoBehaviour {
 	/// </summary>
 	void loadMov1Info(float speed,float limit1,float limit2) {
 		speed=getSpeed(speed);
-		float x=builder.posH(limit1);
-		float y=builder.posH(limit2);
-		iTween.MoveBy(gameObject,iTween.Hash("x",x-transform.position.x,"speed",speed,"space",Space.World,"easetype",iTween.EaseType.easeInOutSine,"oncomplete","contMov1Info","oncompleteparams",new twinfo(speed,x,y),"looptype",iTween.LoopType.none));
+		float x1=builder.posH(limit1);
+		float x2=builder.posH(limit2);
+		iTween.MoveBy(gameObject,iTween.Hash("x",x1-transform.position.x,"speed",speed,"space",Space.World,"easetype",iTween.EaseType.easeInOutSine,"oncomplete","contMov1Info","oncompleteparams",new twinfo(speed,x1,x2),"looptype",iTween.LoopType.none));
 	}
 
 	void loadMov2Info(float speed,float limit1) {

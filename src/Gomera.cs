@@ -73,11 +73,11 @@ public class Gomera : InputListener {
 
 		// Vertical drag becomes the upward speed, and forward speed is fixed at 15, i.e. 1.5 times
 		// 10.
-		float z=(((-fuerza.z*aim_modifier.y)-0.1f)*22f);
+		float y=(((-fuerza.z*aim_modifier.y)-0.1f)*22f);
 		float x=-fuerza.x*aim_modifier.x*20;
 
-		float y=(aim_modifier.z*10.0f);
-		Vector3 vel=new Vector3(x,z,y);
+		float z=(aim_modifier.z*10.0f);
+		Vector3 vel=new Vector3(x,y,z);
 
 		// Sideways speed stays within 12.5 and vertical speed within 7.
 		vel.x=Mathf.Clamp(vel.x,-12.5f,12.5f);

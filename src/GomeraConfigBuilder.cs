@@ -112,14 +112,14 @@ public class GomeraConfigBuilder : CGameController {
 					
 					// Line format: lane index, horizontal fraction, optional delay, then movement
 					// tokens.
-					int target=int.Parse(line[0]);
+					int linea=int.Parse(line[0]);
 					float hpos=CLib.parseFloat(line[1]);
 
 					if(mirror) {
-						if(target==0) {
-							target=2;
-						} else if(target==2) {
-							target=0;
+						if(linea==0) {
+							linea=2;
+						} else if(linea==2) {
+							linea=0;
 						}
 					}
 
@@ -137,8 +137,8 @@ public class GomeraConfigBuilder : CGameController {
 
 					GameObject o=(GameObject)Instantiate(blanco);
 					
-					o.transform.position=posLine(target,hpos)+addpos*rels[target];
-					rels[target]++;
+					o.transform.position=posLine(linea,hpos)+addpos*rels[linea];
+					rels[linea]++;
 					
 					BlancoController controller=o.GetComponent<BlancoController>();
 					// Every target is given scale 1 and speed 2.
@@ -210,20 +210,20 @@ public class GomeraConfigBuilder : CGameController {
 
 
 		int index=0;
-		int lineindex=0;
+		int tier_step=0;
 		int rand=Random.Range(0,100);
 
 		// 30% of draws come from one tier higher and 10% from two tiers higher; all are clamped to
 		// the last tier.
 		if(rand>70) {
-			lineindex=1;
+			tier_step=1;
 		}
 
 		if(rand>90) {
-			lineindex=2;
+			tier_step=2;
 		}
 		
-		index=Mathf.Clamp(pantalla+lineindex,0,levels.Length-1);
+		index=Mathf.Clamp(pantalla+tier_step,0,levels.Length-1);
 
 		string[] keys=reader.keys(levels[index]);
 		// The chosen tier must have at least one key.

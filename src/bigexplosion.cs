@@ -35,7 +35,7 @@ public class bigexplosion : MonoBehaviour{
 	/// <summary>
 	/// Starts false, so the first star uses star2 and then they alternate.
 	/// </summary>
-	private bool flag;
+	private bool star1_next;
 
 	//Message to children
 	public bool notify_message = false;
@@ -51,10 +51,10 @@ public class bigexplosion : MonoBehaviour{
 	/// from (5,0,0) lands at (5,1,0).
 	/// </summary>
 	GameObject build(GameObject src, float scale){
-		GameObject boom = ((GameObject)Object.Instantiate (src));
-		boom.transform.position = this.transform.position + boom.transform.position;
-		boom.transform.localScale = boom.transform.localScale * scale;
-		return boom;
+		GameObject piece = ((GameObject)Object.Instantiate (src));
+		piece.transform.position = this.transform.position + piece.transform.position;
+		piece.transform.localScale = piece.transform.localScale * scale;
+		return piece;
 	}
 
 	/// <summary>
@@ -83,8 +83,8 @@ public class bigexplosion : MonoBehaviour{
 		}
 		//stars lambert04,05 move up
 		for (var i = 0; i < star_count; i++) {
-			var star = build ((flag) ? star1 : star2 , scale_stars);
-			flag ^= true;
+			var star = build ((star1_next) ? star1 : star2 , scale_stars);
+			star1_next ^= true;
 			var speed = Random.insideUnitSphere;
 			// x and z drift by up to 1 each way. y is always 1 to 2, so stars always rise.
 			var dir = new Vector3(speed.x,Random.Range(1f,2f),speed.z);
