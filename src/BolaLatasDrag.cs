@@ -47,12 +47,12 @@ public class BolaLatasDrag : InputListener{
             // The midpoint is overwritten; the blast is centred on the ball.
             Vector3 explosion_pos = (lata_pos + transform.position) / 2;
             explosion_pos = transform.position;
-            float explosion_distance = 250;
-            float explosion_poweroffset = 1;
-            float superchau = 0.2f;
+            float explosion_strength = 250;
+            float explosion_radius = 1;
+            float upwards_modifier = 0.2f;
             // exploded guards this so a ball blows up only once, even though OnCollisionStay
             // re-enters.
-            CLib.addExplosion(explosion_pos, explosion_distance, explosion_poweroffset, superchau);
+            CLib.addExplosion(explosion_pos, explosion_strength, explosion_radius, upwards_modifier);
             GameObject explosion_gameobject = (GameObject)Instantiate(explosion_fx);
             explosion_gameobject.transform.position = explosion_pos;
             exploded = true;
@@ -126,7 +126,7 @@ public class BolaLatasDrag : InputListener{
             if (rb == null) {
                 // A Rigidbody is created if missing; it stays kinematic while held so physics does
                 // not fight the drag.
-                rb = (Rigidbody)gameObject.AddComponent<Rigidbody>();
+                rb = gameObject.AddComponent<Rigidbody>();
             }
             rb.mass = 1.5f;
             rb.isKinematic = true;
