@@ -210,11 +210,11 @@ public class HiddenGameController : CGameController {
 		} else {
 			HiddenPowerup pw = obj.GetComponent<HiddenPowerup>();
 			if(pw != null) {
-				int poww = pw.powerup;
+				int powerup = pw.powerup;
 				
-				if(poww == 0) usePowerUp("lupa");
-				if(poww == 1) usePowerUp("reloj");
-				if(poww == 2) usePowerUp("tiempo");
+				if(powerup == 0) usePowerUp("lupa");
+				if(powerup == 1) usePowerUp("reloj");
+				if(powerup == 2) usePowerUp("tiempo");
 				// The power-up component sits on a child, so the parent is the object that gets
 				// shrunk.
 				obj = obj.transform.parent.gameObject;
