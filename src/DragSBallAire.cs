@@ -27,8 +27,7 @@ public class DragSBallAire : MonoBehaviour {
 		HitData firsttouch = list[0];
 		if(list.Count > 1){
 			float t = lastflick.time;
-			int c=0;
-			c=list.Count-2;
+			int c=list.Count-2;
 				// Goes back to the oldest sample within 0.2 s of release, so only the final part
 				// of the swipe sets the direction.
 				while(c>0 && (t-list[c].time) <= 0.2F){
@@ -59,8 +58,8 @@ public class DragSBallAire : MonoBehaviour {
 			// Sideways input is cut to a third, which keeps throws on the lane.
 			Vector3 nvel=new Vector3(rel.x/3F, 0, rel.y);
 			// Swipe length 0.016 to 0.6 gives speed fuerza_min to 10*fuerza_mul.
-			float val = CLib.remap(nvel.magnitude, 0.016F, 0.6F, fuerza_min, 10*fuerza_mul);
-			nvel*=val/nvel.magnitude;
+			float speed = CLib.remap(nvel.magnitude, 0.016F, 0.6F, fuerza_min, 10*fuerza_mul);
+			nvel*=speed/nvel.magnitude;
 			iball.rigidbody.velocity=nvel;
 			
 			// Continuous collision is costly, so it is kept only for the first fast 1.5 s.

@@ -179,9 +179,9 @@ public class SBallController : CGameController {
 		// random_marker is -1 when every table has been knocked out, and then the marker is not
 		// moved.
 		if(random_marker>=0 && arrpuntos[random_marker]){
-			Vector3 adiff=new Vector3(0, 0.1F, 0);
-			if(tiene_tablas)adiff=new Vector3(0, 0.3F, 0);
-			marker.transform.position = arrpuntos[ random_marker].position + adiff;
+			Vector3 offset=new Vector3(0, 0.1F, 0);
+			if(tiene_tablas)offset=new Vector3(0, 0.3F, 0);
+			marker.transform.position = arrpuntos[ random_marker].position + offset;
 			marker.SetActive(true);
 			if(tiene_tablas){
 				// Parenting the marker to the table makes it follow and hide along with that
