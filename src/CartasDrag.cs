@@ -46,9 +46,9 @@ public class CartasDrag : InputListener
     {
         if (!taken) return;
             taken = false;
-            var nval = rigidbody.position;
-            nval.z = z;
-            rigidbody.position = nval;
+            var position = rigidbody.position;
+            position.z = z;
+            rigidbody.position = position;
             rigidbody.isKinematic = false;
             // click_record holds roughly the last 0.2 s of drag positions, so velocity is the
             // displacement over that window times 3.
