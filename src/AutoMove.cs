@@ -48,8 +48,7 @@ public class AutoMove: MonoBehaviour{
 		// Semi-implicit Euler: velocity is updated before position.
 		move+=gravity*Time.deltaTime;
 		this.transform.position+= move*Time.deltaTime;
-		float delta = Time.deltaTime;
-		this.transform.localScale += move_scale*delta;
+		this.transform.localScale += move_scale*Time.deltaTime;
 		this.transform.Rotate(rotate*Time.deltaTime);
 	}
 	void Start(){

@@ -7,16 +7,16 @@ public class DirectionVector : MonoBehaviour {
 	public Vector3 start_angle=Vector3.forward;
 	public Transform ref_transform; 
 	public Vector3 getDirection(){
-		Vector3 nn = start_angle;
+		Vector3 dir = start_angle;
 		if(ref_transform!=null){
 			
-			nn = (ref_transform.position - this.transform.position).normalized;
+			dir = (ref_transform.position - this.transform.position).normalized;
 			// Saves the direction in local space, so the arrow keeps its aim after ref_transform
 			// is cleared.
-			start_angle = this.transform.InverseTransformDirection(nn);
-			return nn*len;
+			start_angle = this.transform.InverseTransformDirection(dir);
+			return dir*len;
 		}else{
-			return this.transform.TransformDirection( nn.normalized)*len;
+			return this.transform.TransformDirection( dir.normalized)*len;
 		}
 	}
 	void OnDrawGizmos(){

@@ -6,17 +6,17 @@ public class DisableRenderer : MonoBehaviour {
 	/// Runs in Awake so the renderers are hidden before the first frame is drawn.
 	/// </summary>
 	void Awake () {
-		Renderer[] renderer1 = this.gameObject.GetComponentsInChildren<Renderer>();
+		Renderer[] renderers = this.gameObject.GetComponentsInChildren<Renderer>();
 		
-		foreach(Renderer r in renderer1){
+		foreach(Renderer r in renderers){
 			
 			r.enabled = false;
 		}
 		if(disable_colliders){
 			// Includes colliders on children.
-			Collider[] c= gameObject.GetComponentsInChildren<Collider>();
-			foreach(Collider g in c){
-				g.enabled=false;
+			Collider[] colliders= gameObject.GetComponentsInChildren<Collider>();
+			foreach(Collider c in colliders){
+				c.enabled=false;
 			}
 		}
 	}

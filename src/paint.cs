@@ -63,9 +63,9 @@ class Linea : DShape {
 			for (int i = 1; i < points.Count; i++) {                
 				Vector3 p = points[i];
 				
-				Vector3 vcs = p - pivot;
+				Vector3 segment = p - pivot;
 				// Perpendicular to the segment in the XY plane.
-				Vector3 ne = new Vector3(-vcs.y, vcs.x, 0);
+				Vector3 ne = new Vector3(-segment.y, segment.x, 0);
 				ne.Normalize();
 
 				// Half the width on each side; 0.015 gives 0.0075.
