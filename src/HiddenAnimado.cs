@@ -94,11 +94,11 @@ public class HiddenAnimado : MonoBehaviour
         // rotate without sharing; with none free it hops in place.
         if (controller.spawns_libres.Count > 0)
         {
-            Transform n = destination;
+            Transform previous = destination;
             setDestination(controller.spawns_libres[0]);
 
             controller.spawns_libres.RemoveAt(0);
-            controller.spawns_libres.Add(n);
+            controller.spawns_libres.Add(previous);
         }
         else jump();
     }
