@@ -78,7 +78,7 @@ public class CLib : MonoBehaviour {
 	}
 	
 	public static T[] findAll<T>() where T : Component {
-		return copyArray<T>((object[])GameObject.FindObjectsOfType(typeof(T)));
+		return copyArray<T>(GameObject.FindObjectsOfType(typeof(T)));
 	}
 
 	public static T findInTree<T>(GameObject obj) where T : Component {
@@ -520,8 +520,8 @@ public class CLib : MonoBehaviour {
 	}
 	
 	public static void shuffle<T>(T[] arr, int start_offset, int len, int times) {
-		// The casts choose the five-argument overload with arr2 as null, so only arr is shuffled.
-		shuffle((T[])arr, (T[])null, start_offset, len, times);
+		// With arr2 null, only arr is shuffled.
+		shuffle(arr, null, start_offset, len, times);
 	}
 	
 	public static void shuffle<T>(T[] arr, T[] arr2, int times) {

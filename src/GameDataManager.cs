@@ -74,8 +74,7 @@ public class GameDataManager : MonoBehaviour {
 	
 	void Update() {
 		if(Input.GetKeyDown(KeyCode.Escape)) {
-			CGUIListener gl = null;
-			gl = (CGUIListener)FindObjectOfType(typeof(CGUIListener));
+			CGUIListener gl = (CGUIListener)FindObjectOfType(typeof(CGUIListener));
 			if(gl) {
 				gl.handleMessage("windows_key");
 			}

@@ -21,10 +21,9 @@ public class Recorder : MonoBehaviour {
 	}
 	
 	void updateButtons() {
-		bool has = false;
 		// persistentDataPath is joined to savefile with no separator, so savefile must start with
 		// one.
-		has = System.IO.File.Exists(Application.persistentDataPath + savefile);
+		bool has = System.IO.File.Exists(Application.persistentDataPath + savefile);
 		if (has) {
 			play.SetActive(true);
 		} else {
